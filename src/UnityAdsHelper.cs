@@ -5,12 +5,10 @@ using UnityEngine.UI;
 using UnityEngine.Advertisements;
 using DG.Tweening;
 using DG.Tweening.Core;
-using DG.Tweening.Plugins.Options;
 
 using System.Security.Cryptography;
 
 using CodeStage.AntiCheat.ObscuredTypes;
-using CodeStage.AntiCheat.Detectors;
 
 /// <summary>
 /// Drives the rewarded-ad buttons, their five-minute cooldowns and the crystal and coin purchases.

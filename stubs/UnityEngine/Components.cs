@@ -1,0 +1,55 @@
+// Stand-in for the Unity engine's built-in components: plain holders of what the scripts set. Nothing is
+// animated, drawn, played or simulated.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class Animator : Behaviour
+    {
+        readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
+        public float speed { get; set; } = 1;
+        /// <summary>The last trigger set, kept so a reader can see which animation was asked for.</summary>
+        public string lastTrigger { get; private set; }
+        public bool GetBool(string name) { return bools.TryGetValue(name, out var v) && v; }
+        public void SetBool(string name, bool value) { bools[name] = value; }
+        public void SetTrigger(string name) { lastTrigger = name; }
+    }
+
+    public class AudioBehaviour : Behaviour { }
+
+    public sealed class AudioSource : AudioBehaviour
+    {
+        public float volume { get; set; } = 1;
+        public void PlayOneShot(AudioClip clip) { }
+    }
+
+    public sealed class Camera : Behaviour
+    {
+        public static Camera main
+        {
+            get { return GameObject.FindWithTag("MainCamera")?.GetComponent<Camera>(); }
+        }
+    }
+
+    public sealed class Canvas : Behaviour { }
+
+    public class Collider2D : Behaviour { }
+
+    public sealed class Rigidbody2D : Component
+    {
+        public Vector2 velocity { get; set; }
+    }
+
+    public class Renderer : Component
+    {
+        public bool enabled { get; set; } = true;
+        public int sortingOrder { get; set; }
+    }
+
+    public sealed class SpriteRenderer : Renderer
+    {
+        public Color color { get; set; } = Color.white;
+        public Sprite sprite { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+// Puts the plug-in stand-ins' settings back to their defaults for a new run of the program.
+namespace UnityEngine
+{
+    static class StandIns
+    {
+        internal static void Reset()
+        {
+            Advertisements.Advertisement.Reset();
+            GooglePlayGames.PlayGamesPlatform.Reset();
+        }
+    }
+}
