@@ -1,0 +1,52 @@
+using System;
+using System.IO;
+using CodeStage.AntiCheat.ObscuredTypes;
+using Host;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Game.Tests
+{
+    /// <summary>Each test gets a fresh prefs file and a fresh engine, and drives the host's scenes as its commands do.</summary>
+    public abstract class GameTest : IDisposable
+    {
+        readonly string folder = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
+        protected readonly Shell Shell = new Shell();
+
+        protected GameTest()
+        {
+            Directory.CreateDirectory(folder);
+            Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.Combine(folder, "prefs.txt"));
+            Scenes.Register();
+            Engine.Reset();
+        }
+
+        protected void Start(string scene) { Engine.LoadScene(scene); }
+
+        /// <summary>Runs host command lines; returns what the last one printed.</summary>
+        protected string Run(params string[] lines)
+        {
+            string output = null;
+            foreach (var line in lines) output = Shell.Run(line);
+            return output;
+        }
+
+        protected string Show(string path) { return Shell.Run("show " + path); }
+
+        /// <summary>Writes values to the prefs file as the game would have saved them, then forgets the loaded copy.</summary>
+        protected static void Saved(Action write)
+        {
+            write();
+            ObscuredPrefs.Save();
+            Engine.Reset();
+        }
+
+        public void Dispose()
+        {
+            Assert.Empty(Engine.Errors);
+            Directory.Delete(folder, true);
+        }
+    }
+}
