@@ -61,7 +61,7 @@ public class CElephantState : MonoBehaviour {
 
     public static void ElephantUpdate()
     {
-        int hatlevel = ObscuredPrefs.GetInt("LEGENDBLOCKPIG", 0);
+        int hatlevel = ObscuredPrefs.GetInt("LEGENDBLOCKELEPHANT", 0);
         if (hatlevel == 1)
         {
             // Never reset to 1 once raised.

@@ -79,7 +79,7 @@ public class CPandaState : MonoBehaviour
 
     public static void PandaUpdate()
     {
-        int LegendEffect_PANDA = PlayerPrefs.GetInt("LEGENDBLOCKPANDA", 0);
+        int LegendEffect_PANDA = ObscuredPrefs.GetInt("LEGENDBLOCKPANDA", 0);
 
         if (LegendEffect_PANDA == 1)
         {
