@@ -193,7 +193,7 @@ public class GameManager2 : MonoBehaviour
         StartCoroutine(BlockSellUpdate());
     }
     /// <summary>
-    /// Reapplies the current price level to all fourteen block colours; call after any change to
+    /// Reapplies the current price level to all sixteen block colours; call after any change to
     /// BLOCKPLUSPRICE.
     /// </summary>
     private void BlockUpdate()
@@ -212,6 +212,8 @@ public class GameManager2 : MonoBehaviour
         BS.RedOrangeBlockPriceUpgrade();
         BS.WhiteYellowBlockPriceUpgrade();
         BS.PinkGrayBlockPriceUpgrade();
+        BS.GreenRedBlockPriceUpgrade();
+        BS.GrayBrownBlockPriceUpgrade();
     }
 
     /// <summary>
