@@ -124,7 +124,7 @@ public class Tutorial : MonoBehaviour {
 
         else if (tutorial_count == 3)
         {
-            int coinPrice = ObscuredPrefs.GetInt("COINCOUNT", 0);
+            long coinPrice = ObscuredPrefs.GetLong("COINCOUNT", 0);
 
             if (coinPrice >= 400)
             {
