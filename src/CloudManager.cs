@@ -211,7 +211,7 @@ public class CloudManager : MonoBehaviour {
     string ValueAdd()
     {
 
-        string d = "LONG#COIN#" + ObscuredPrefs.GetLong("COIN").ToString();
+        string d = "LONG#COINCOUNT#" + ObscuredPrefs.GetLong("COINCOUNT").ToString();
         d += "@LONG#GREENSPEEDPRICE#" + ObscuredPrefs.GetLong("GREENSPEEDPRICE", 5).ToString();
         d += "@INT#LEGENDBLOCKMOUSE#" + ObscuredPrefs.GetInt("LEGENDBLOCKMOUSE").ToString();
         d += "@INT#PIG#" + ObscuredPrefs.GetInt("PIG").ToString();
