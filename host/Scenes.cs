@@ -43,9 +43,5 @@ namespace Host
             loading.lodingBar.fillAmount = 0;
             loading.LoadingText.gameObject.SetActive(false);
         }
-
-        static void ToyFactory()
-        {
-        }
     }
 }
