@@ -31,22 +31,22 @@ namespace DG.Tweening
 
         public static Tweener DOMoveX(this Transform target, float endValue, float duration, bool snapping = false)
         {
-            float from = 0;
-            return DOTweenComponent.Add(target, duration, () => from = target.position.x, t =>
-            {
-                var p = target.position;
-                p.x = from + (endValue - from) * t;
-                target.position = p;
-            });
+            return MoveAxis(target, endValue, duration, 0);
         }
 
         public static Tweener DOMoveY(this Transform target, float endValue, float duration, bool snapping = false)
         {
-            float from = 0;
-            return DOTweenComponent.Add(target, duration, () => from = target.position.y, t =>
+            return MoveAxis(target, endValue, duration, 1);
+        }
+
+        static Tweener MoveAxis(Transform target, float endValue, float duration, int axis)
+        {
+            Vector3 from = default(Vector3);
+            return DOTweenComponent.Add(target, duration, () => from = target.position, t =>
             {
                 var p = target.position;
-                p.y = from + (endValue - from) * t;
+                if (axis == 0) p.x = from.x + (endValue - from.x) * t;
+                else p.y = from.y + (endValue - from.y) * t;
                 target.position = p;
             });
         }
