@@ -52,10 +52,12 @@ namespace Game.Tests
             for (int step = 1; step <= 8; step++)
             {
                 Off("Tutorial.TutorialOkBtn");
-                if (step == 8) { Run("wait 25"); On("CloudScript"); } // clouds come from step 8 on
+                // Clouds come from step 8 on; the seed makes the tapped one pay coins, an effect that ends with the test.
+                if (step == 8) { Run("wait 25"); On("CloudScript"); UnityEngine.Random.InitState(14); }
                 Run((StepActions[step - 1] + "|wait 0.1").Split('|'));
                 On("Tutorial.TutorialOkBtn");
                 Off("Tutorial.TutorialNokBtn");
+                if (step == 8) Assert.EndsWith("코인 획득", Show("CloudScript.cloud_text.text"));
                 int crystals = int.Parse(Show("UIScore.CristalText.text"));
                 Run("click Tutorial.TutorialSuccess", "wait 0.1");
                 Assert.Equal(step + 1, ObscuredPrefs.GetInt("TUTORIAL", 0));
@@ -78,7 +80,7 @@ namespace Game.Tests
             Run("click BlockSell.DozenChange", "wait 0.1");
             On("Tutorial.TutorialOkBtn");
             // At step 5 (a gray exchange) a booster bought counts for nothing; the exchange does.
-            Open(() => { ObscuredPrefs.SetInt("TUTORIAL", 5); ObscuredPrefs.SetInt("CRISTALCOUNT", 3); ObscuredPrefs.SetInt("PINKCOUNT", 2); });
+            Open(() => { Tutorial.btn_touch = false; ObscuredPrefs.SetInt("TUTORIAL", 5); ObscuredPrefs.SetInt("CRISTALCOUNT", 3); ObscuredPrefs.SetInt("PINKCOUNT", 2); });
             Run("click UnityAdsHelper.Buster", "wait 0.1");
             Off("Tutorial.TutorialOkBtn");
             Run("click ChangeBlock.GrayChange", "wait 0.1");
