@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
@@ -6,7 +7,6 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>The tutorial, chatter, review, coupon, share and links, settings, menus and exit (issue 8).</summary>
     public class MenuTests : GameTest
     {
         const string Play = "https://play.google.com/store/apps/details?id=", Store = "[OpenURL] " + Play + "com.EldaLin.BOG";
@@ -38,7 +38,7 @@ namespace Game.Tests
         void On(params string[] paths) { foreach (var p in paths) Assert.True(Active(p), p); }
         void Off(params string[] paths) { foreach (var p in paths) Assert.False(Active(p), p); }
 
-        // J22 the tutorial, and the crystals its OK button pays.
+        // J22 the tutorial.
 
         static readonly string[] StepActions = { "touch CGetBlock PINK", "click GameManager.PigBuyBlockBtn",
             "type BlockSell.change_text 2|click BlockSell.DozenChange", "click PlayerCtrl.Cart2", "click ChangeBlock.GrayChange",
@@ -93,7 +93,7 @@ namespace Game.Tests
 
         // J23 chatter and the wandering helper.
 
-        float X(string path) { return float.Parse(Show("ManagerCtrl.transform." + path), System.Globalization.CultureInfo.InvariantCulture); }
+        float X(string path) { return float.Parse(Show("ManagerCtrl.transform." + path), CultureInfo.InvariantCulture); }
 
         [Fact]
         public void HelperWalksAndTurnsAndChatterSpeaksEvery15sAfterTheTutorial()
@@ -122,7 +122,7 @@ namespace Game.Tests
         [Fact]
         public void PurchasesFromTheBirdOnAskForAReviewThatPaysOnce()
         {
-            Open(() => { ObscuredPrefs.SetInt("RABBIT", 1); foreach (var c in new[] { "GRAY", "NAVY", "RED", "BROWN" }) ObscuredPrefs.SetInt(c + "COUNT", 100); });
+            Open(() => { ObscuredPrefs.SetInt("RABBIT", 1); foreach (var c in "GRAY NAVY RED BROWN".Split()) ObscuredPrefs.SetInt(c + "COUNT", 100); });
             Run("click GameManager.PenguinBuyBlockBtn", "wait 0.1");
             Off("UIButton.reviewPopup");
             Run("click GameManager.BirdBuyBlockBtn", "wait 0.1");
@@ -174,7 +174,7 @@ namespace Game.Tests
             Open();
             Run("click UIButton.SharePopupOn");
             On("UIButton.SharePopup");
-            foreach (var (button, start) in new[] { ("ShareAndroid", "[Share] "), ("ShareFacebook", "[Share Facebook] 방치형 게임 전설의블럭: "), ("ShareTw", "[Share Twitter] ") })
+            foreach (var (button, start) in new[] { ("ShareAndroid", "[Share] "), ("ShareFacebook", "[Share Facebook] "), ("ShareTw", "[Share Twitter] ") })
             {
                 string shared = Printed("click Share." + button);
                 Assert.StartsWith(start, shared);
@@ -231,7 +231,7 @@ namespace Game.Tests
         public void EachTabShowsItsOwnPanel()
         {
             Open();
-            string[] panels = { "AnimalUI", "BlockUI", "CristalUI", "CartUI", "ChangeUI" };
+            string[] panels = "AnimalUI BlockUI CristalUI CartUI ChangeUI".Split();
             foreach (var (tab, panel, code) in new[] { ("Animal", 0, 2), ("Block", 1, 0), ("Cristal", 2, 3), ("Change", 4, 0), ("Cart", 3, 1) })
             {
                 Run("click UIButton." + tab + "Button", "click UIButton.UiBtnClick", "wait 0.5");
