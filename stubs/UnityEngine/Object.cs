@@ -216,7 +216,7 @@ namespace UnityEngine
         internal MonoBehaviour owner;
         internal IEnumerator routine;
         internal object waitFor;
-        internal float resumeAt;
+        internal double resumeAt;
         internal int stepFrame = -1;
         internal bool done;
     }

@@ -12,13 +12,14 @@ namespace UnityEngine
     public static class PlayerPrefs
     {
         static Dictionary<string, (string type, string value)> values;
+        static bool changed;
 
         public static string FilePath
         {
             get { return Environment.GetEnvironmentVariable("PLAYERPREFS_FILE") ?? "playerprefs.txt"; }
         }
 
-        internal static void Reload() { values = null; }
+        internal static void Reload() { values = null; changed = false; }
 
         static Dictionary<string, (string type, string value)> Values
         {
@@ -45,7 +46,12 @@ namespace UnityEngine
             return Values.TryGetValue(key, out var v) && v.type == type ? v.value : null;
         }
 
-        public static void SetRaw(string key, string type, string value) { Values[key] = (type, value); }
+        public static void SetRaw(string key, string type, string value)
+        {
+            if (Values.TryGetValue(key, out var old) && old == (type, value)) return;
+            Values[key] = (type, value);
+            changed = true;
+        }
 
         public static int GetInt(string key, int defaultValue = 0)
         {
@@ -66,10 +72,13 @@ namespace UnityEngine
         public static string GetString(string key, string defaultValue = "") { return GetRaw(key, "string") ?? defaultValue; }
         public static void SetString(string key, string value) { SetRaw(key, "string", value); }
         public static bool HasKey(string key) { return Values.ContainsKey(key); }
-        public static void DeleteKey(string key) { Values.Remove(key); }
+        public static void DeleteKey(string key) { changed |= Values.Remove(key); }
 
+        /// <summary>Writes the file when a value has changed since it was read or last written.</summary>
         public static void Save()
         {
+            if (!changed && File.Exists(FilePath)) return;
+            changed = false;
             var dir = Path.GetDirectoryName(Path.GetFullPath(FilePath));
             Directory.CreateDirectory(dir);
             File.WriteAllLines(FilePath, Values.OrderBy(p => p.Key, StringComparer.Ordinal)

@@ -89,7 +89,7 @@ namespace UnityEngine
     {
         public static float deltaTime { get; internal set; }
         public static float timeScale { get; set; } = 1;
-        public static float time { get { return Engine.Time; } }
+        public static float time { get { return (float)Engine.Time; } }
     }
 
     public enum KeyCode { None = 0, Escape = 27, Space = 32 }
