@@ -2070,7 +2070,7 @@ public class ChangeBlock : MonoBehaviour
     }
 
     /// <summary>
-    /// Converts green-red pairs into gray-brown. The fee per pair here is 910.
+    /// Converts green-red pairs into gray-brown. The fee per pair is 1050, as for a single one.
     /// </summary>
     public void GrayBrownTenChange()
     {
@@ -2084,12 +2084,12 @@ public class ChangeBlock : MonoBehaviour
         //  1번째 if문에서는 초빨블럭의 수와 코인의 수가 0이상이어야 통과된다.
         int count;
         count = _block;
-        if (_block >= 2 && _coinBlock >= 910 * (count / 2))
+        if (_block >= 2 && _coinBlock >= 1050 * (count / 2))
         {
             //  초빨블럭 갯수 짝수만큼 빼기
             _block -= count / 2 * 2;
-            //  코인 갯수 910개씩 빼기
-            _coinBlock -= 910 * (count / 2);
+            //  코인 갯수 1050개씩 빼기
+            _coinBlock -= 1050 * (count / 2);
             //  회갈블럭 갯수 절반 더하기
             _block2 += count / 2;
             //  회갈블럭 갯수 저장
