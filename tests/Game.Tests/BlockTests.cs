@@ -36,11 +36,6 @@ namespace Game.Tests
             Time.timeScale = 1;
         }
 
-        void Shows(params string[] pathsAndValues)
-        {
-            for (int i = 0; i < pathsAndValues.Length; i += 2) Assert.Equal(pathsAndValues[i + 1], Show(pathsAndValues[i]));
-        }
-
         /// <summary>Texts of one component and what they show, as "field value; field value".</summary>
         void Texts(string component, string fieldsAndValues)
         {

@@ -37,17 +37,6 @@ namespace Game.Tests
             return Show("CloudManager.cloudNoticeText.text") + "|" + Show("CloudManager.cloudNoticePopup.activeSelf") + "|" + Show("CloudManager.gr.enabled");
         }
 
-        /// <summary>Runs the lines and returns what the game printed meanwhile.</summary>
-        static string Printed(Func<string> run)
-        {
-            var before = Console.Out;
-            var output = new StringWriter();
-            Console.SetOut(output);
-            try { run(); }
-            finally { Console.SetOut(before); }
-            return output.ToString();
-        }
-
         /// <summary>What the factory shows of the progress: coins, pink blocks, the pig's level and Green's speed.</summary>
         string Progress()
         {
@@ -89,7 +78,7 @@ namespace Game.Tests
                 ObscuredPrefs.SetInt("LEGENDBLOCKRAINBOW", 1);
             });
             Enter();
-            string printed = Printed(() => Run("click GoogleOri.GoogleLoginBtn"));
+            string printed = Printed("click GoogleOri.GoogleLoginBtn");
             // (16.6 + 0.001) m/s × (1.1 booster + 1.1 time + 1.25 rainbow − 2) × 10 = 240.7
             Assert.Equal(240, PlayGamesPlatform.ReportedScore);
             Assert.Contains("[Leaderboard] shown", printed);
@@ -101,7 +90,7 @@ namespace Game.Tests
             SavedProgress();
             PlayGamesPlatform.RefuseSignIn = true;
             Enter();
-            string printed = Printed(() => Run("click CloudManager.BtnSave", "click CloudManager.BtnLoad", "click GoogleOri.GoogleLoginBtn", "wait 0.1"));
+            string printed = Printed("click CloudManager.BtnSave", "click CloudManager.BtnLoad", "click GoogleOri.GoogleLoginBtn", "wait 0.1");
             Assert.Equal("|False|True", Notice());
             Assert.Equal("ToyFactory", Run("scene"));
             Assert.False(Directory.Exists(SavedGames()));

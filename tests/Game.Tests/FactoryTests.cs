@@ -13,10 +13,6 @@ namespace Game.Tests
             Assert.Equal("ToyFactory", Run("scene"));
         }
 
-        void ShowsAll(params string[] pathsAndValues)
-        {
-            for (int i = 0; i < pathsAndValues.Length; i += 2) Assert.Equal(pathsAndValues[i + 1], Show(pathsAndValues[i]));
-        }
 
         [Fact]
         public void FactoryOpensWithTheSavedProgress()
@@ -33,7 +29,7 @@ namespace Game.Tests
                 ObscuredPrefs.SetInt("CART", 3);
             });
             OpenFactory();
-            ShowsAll("UIScore.CoinText.text", "1,234,567", "UIScore.CristalText.text", "42", "UIScore.pinkBlockText.text", "17",
+            Shows("UIScore.CoinText.text", "1,234,567", "UIScore.CristalText.text", "42", "UIScore.pinkBlockText.text", "17",
                 "UIScore.GrayBrownText.text", "3", "UIScore.navyBlockText.text", "0",
                 "GameManager.Pig.activeSelf", "True", "GameManager.PigUnLockDownPanel.gameObject.activeSelf", "True",
                 "GameManager.PigLockDownPanel.0.gameObject.activeSelf", "False", "GameManager.Rabbit.activeSelf", "True",
@@ -45,7 +41,7 @@ namespace Game.Tests
         public void FreshFactoryStartsFromNothing()
         {
             OpenFactory();
-            ShowsAll("UIScore.CoinText.text", "0", "UIScore.pinkBlockText.text", "0", "GameManager.Pig.activeSelf", "False",
+            Shows("UIScore.CoinText.text", "0", "UIScore.pinkBlockText.text", "0", "GameManager.Pig.activeSelf", "False",
                 "GameManager.PigLockDownPanel.0.gameObject.activeSelf", "True", "UIButton.PigLevel.text", "1",
                 "PlayerCtrl.greenOriginalSpeed.text", "16.6m/s");
         }

@@ -35,6 +35,23 @@ namespace Game.Tests
 
         protected string Show(string path) { return Shell.Run("show " + path); }
 
+        /// <summary>Asserts each path shows its value: path, value, path, value...</summary>
+        protected void Shows(params string[] pathsAndValues)
+        {
+            for (int i = 0; i < pathsAndValues.Length; i += 2) Assert.Equal(pathsAndValues[i + 1], Show(pathsAndValues[i]));
+        }
+
+        /// <summary>Runs the lines and returns what the game printed meanwhile, trimmed.</summary>
+        protected string Printed(params string[] lines)
+        {
+            var before = Console.Out;
+            var printed = new StringWriter();
+            Console.SetOut(printed);
+            try { Run(lines); }
+            finally { Console.SetOut(before); }
+            return printed.ToString().Trim();
+        }
+
         /// <summary>Writes values to the prefs file as the game would have saved them, then forgets the loaded copy.</summary>
         protected static void Saved(Action write)
         {

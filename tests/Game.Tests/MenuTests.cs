@@ -1,6 +1,5 @@
 using System;
 using System.Globalization;
-using System.IO;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using Xunit;
@@ -16,22 +15,6 @@ namespace Game.Tests
             if (saved != null) Saved(saved);
             Start("ToyFactory");
             Run("wait 0.1");
-        }
-
-        /// <summary>Runs the lines and returns what the game printed meanwhile, trimmed.</summary>
-        string Printed(params string[] lines)
-        {
-            var before = Console.Out;
-            var printed = new StringWriter();
-            Console.SetOut(printed);
-            try { Run(lines); }
-            finally { Console.SetOut(before); }
-            return printed.ToString().Trim();
-        }
-
-        void Shows(params string[] pathsAndValues)
-        {
-            for (int i = 0; i < pathsAndValues.Length; i += 2) Assert.Equal(pathsAndValues[i + 1], Show(pathsAndValues[i]));
         }
 
         bool Active(string path) { return Show(path + ".gameObject.activeSelf") == "True"; }

@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Host;
 using UnityEngine;
@@ -26,11 +24,6 @@ namespace Game.Tests
             Tutorial.btn_touch = false;
             Start("ToyFactory");
             Run("wait 1");
-        }
-
-        void Shows(params string[] pathsAndValues)
-        {
-            for (int i = 0; i < pathsAndValues.Length; i += 2) Assert.Equal(pathsAndValues[i + 1], Show(pathsAndValues[i]));
         }
 
         static int Int(string key) { return ObscuredPrefs.GetInt(key); }
@@ -186,18 +179,9 @@ namespace Game.Tests
         public void EveryEleventhClickShowsAnInterstitial()
         {
             Open(0);
-            var console = Console.Out;
-            var output = new StringWriter();
-            Console.SetOut(output);
-            try
-            {
-                for (int i = 0; i < 10; i++) Run("click UIButton.AddmobClick");
-                Assert.Equal("", output.ToString());
-                Run("click UIButton.AddmobClick");
-                Assert.Equal("[Ad] video: Finished", output.ToString().Trim());
-                Assert.Equal(0, Int("ADDMOBCLICK"));
-            }
-            finally { Console.SetOut(console); }
+            for (int i = 0; i < 10; i++) Assert.Equal("", Printed("click UIButton.AddmobClick"));
+            Assert.Equal("[Ad] video: Finished", Printed("click UIButton.AddmobClick"));
+            Assert.Equal(0, Int("ADDMOBCLICK"));
         }
 
         [Fact]
