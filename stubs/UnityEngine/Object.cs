@@ -32,7 +32,6 @@ namespace UnityEngine
     public sealed class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
-        internal bool awoken;
         bool active = true;
 
         public string tag { get; set; } = "Untagged";

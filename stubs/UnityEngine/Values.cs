@@ -114,7 +114,6 @@ namespace UnityEngine
             keysNow.UnionWith(keys);
             keys.Clear();
         }
-        internal static void EndFrame() { }
 
         public static bool GetMouseButton(int button) { return button == 0 && held; }
         public static bool GetMouseButtonDown(int button) { return button == 0 && held && !wasHeld; }
