@@ -9,11 +9,9 @@ namespace UnityEngine
     {
         readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
         public float speed { get; set; } = 1;
-        /// <summary>The last trigger set, kept so a reader can see which animation was asked for.</summary>
-        public string lastTrigger { get; private set; }
         public bool GetBool(string name) { return bools.TryGetValue(name, out var v) && v; }
         public void SetBool(string name, bool value) { bools[name] = value; }
-        public void SetTrigger(string name) { lastTrigger = name; }
+        public void SetTrigger(string name) { }
     }
 
     public class AudioBehaviour : Behaviour { }

@@ -69,10 +69,6 @@ namespace UnityEngine
 
         public static void SetFloat(string key, float value) { SetRaw(key, "float", value.ToString("R", CultureInfo.InvariantCulture)); }
 
-        public static string GetString(string key, string defaultValue = "") { return GetRaw(key, "string") ?? defaultValue; }
-        public static void SetString(string key, string value) { SetRaw(key, "string", value); }
-        public static bool HasKey(string key) { return Values.ContainsKey(key); }
-        public static void DeleteKey(string key) { changed |= Values.Remove(key); }
 
         /// <summary>Writes the file when a value has changed since it was read or last written.</summary>
         public static void Save()
