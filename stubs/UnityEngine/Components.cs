@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's built-in components: plain holders of what the scripts set. Nothing is
-// animated, drawn, played or simulated.
+// animated, drawn or played; Engine moves the bodies and meets the colliders.
 using System;
 using System.Collections.Generic;
 
@@ -32,7 +32,11 @@ namespace UnityEngine
 
     public sealed class Canvas : Behaviour { }
 
-    public class Collider2D : Behaviour { }
+    /// <summary>A box of this size around its object's position.</summary>
+    public class Collider2D : Behaviour
+    {
+        public Vector2 size { get; set; } = new Vector2(1, 1);
+    }
 
     public sealed class Rigidbody2D : Component
     {
