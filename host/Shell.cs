@@ -82,7 +82,7 @@ namespace Host
             return Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
         }
 
-        /// <summary>The physics engine's part: the component's object meets a collider with that tag.</summary>
+        /// <summary>A contact at once, wherever the object is: the component's object meets a collider with that tag.</summary>
         string Touch(string rest)
         {
             var parts = rest.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);

@@ -58,7 +58,8 @@ namespace Host
             Object<LevelData>("LevelData");
             foreach (var colour in Colours) new GameObject("UI" + colour) { tag = "UI" + colour };
             var flyFrom = new GameObject("UIBlockCreate").transform;
-            foreach (var tag in new[] { "TOYFACTORY", "BLOCKFACTORY" }) new GameObject(tag) { tag = tag }.AddComponent<Collider2D>();
+            Trigger(new GameObject("TOYFACTORY") { tag = "TOYFACTORY" }, 0, 3);
+            Trigger(new GameObject("BLOCKFACTORY") { tag = "BLOCKFACTORY" }, 6, 1);
             var camera = Object<Camera>("Main Camera").gameObject;
             camera.tag = "MainCamera";
             camera.AddComponent<AudioSource>();
@@ -70,7 +71,7 @@ namespace Host
             foreach (var type in new[] { typeof(GameManager2), typeof(ChangeBlock), typeof(UnityAdsHelper), typeof(SunManager), typeof(CloudManager),
                 typeof(GoogleOri), typeof(GoogleOri2), typeof(Coupon), typeof(Share), typeof(Admob) })
                 new GameObject(type.Name).AddComponent(type);
-            Object<CGetBlock>("BlockReceiver").gameObject.AddComponent<Collider2D>();
+            Trigger(Object<CGetBlock>("BlockReceiver").gameObject, 0, 3);
             Object<SunMove>("sun").gameObject.AddComponent<SpriteRenderer>();
 
             var green = Walker<PlayerCtrl>("Green");
@@ -111,7 +112,8 @@ namespace Host
             return Engine.Objects.SelectMany(o => o.GetComponents()).OfType<MonoBehaviour>().Where(c => c.GetType().Assembly == typeof(UIButton).Assembly).ToList();
         }
 
-        /// <summary>An animal, hidden until GameManager.AnimalUpdate finds it bought, with its blocks and parts as children.</summary>
+        /// <summary>An animal, hidden until GameManager.AnimalUpdate finds it bought, with its blocks and parts as children; the penguin's
+        /// blocks stand in slots of their own at the block factory, which it pushes to the receiver.</summary>
         static void Animal(string name, Type type, Type needs, string children)
         {
             var animal = new GameObject(name);
@@ -122,8 +124,15 @@ namespace Host
             if (script is CPenguinState)
             {
                 animal.tag = "PENGUIN";
-                slots = Enumerable.Range(1, 5).Select(i => Child(animal.transform, "PENGUINBLOCKPOS" + (i > 1 ? i.ToString() : "")).transform).ToArray();
-                foreach (var slot in slots) slot.gameObject.tag = slot.name;
+                animal.transform.position = new Vector3(0, 1.8f, 0);
+                slots = Enumerable.Range(1, 5).Select(i => Child(null, "PENGUINBLOCKPOS" + (i > 1 ? i.ToString() : "")).transform).ToArray();
+                foreach (var slot in slots)
+                {
+                    slot.gameObject.tag = slot.name;
+                    slot.position = new Vector3(3, 1.8f, 0);
+                    slot.gameObject.AddComponent<CPenguinBlock>();
+                    slot.gameObject.AddComponent<Collider2D>();
+                }
             }
             var specs = children.Split(';').Select(s => s.Split('=')).ToDictionary(s => s[0], s => s[1].Split(' ')
                 .SelectMany(t => Enumerable.Repeat(t.Split('*')[0], t.Contains('*') ? int.Parse(t.Split('*')[1]) : 1)).ToArray());
@@ -134,9 +143,7 @@ namespace Host
                     var parent = slots.Length > 0 ? slots[i / 2] : animal.transform;
                     string child = field.FieldType.IsArray ? field.Name + i : field.Name;
                     if (tag == "-") return Child(parent, child);
-                    var block = Block(parent, child, tag);
-                    if (slots.Length > 0) block.AddComponent<CPenguinBlock>();
-                    return block;
+                    return Block(parent, child, tag);
                 }).ToArray();
                 field.SetValue(script, field.FieldType.IsArray ? (object)made : made[0]);
             }
@@ -206,6 +213,13 @@ namespace Host
             walker.gameObject.AddComponent<Collider2D>();
             Child(walker.transform, name + "Body").AddComponent<Animator>();
             return walker;
+        }
+
+        /// <summary>A factory's trigger or the receiver at the left or right end, tall enough for every walker.</summary>
+        static void Trigger(GameObject go, float x, float width)
+        {
+            go.transform.position = new Vector3(x, 1, 0);
+            go.AddComponent<Collider2D>().size = new Vector2(width, 4);
         }
 
         /// <summary>A prefab asset: it never runs and Find does not see it; Instantiate copies it.</summary>
