@@ -250,8 +250,7 @@ namespace Game.Tests
             Near(6.6, "CPandaState.colltime");
             Is(6, "CPandaState.blockCount");
             // The first batch, timed at level 9 (7.7 s), drops the new count.
-            Run("wait 8.5");
-            Assert.Equal(6, ((CPandaState)Shell.Find("CPandaState")).blocks.Count(b => b.activeSelf));
+            Assert.Equal(6, Delivered(((CPandaState)Shell.Find("CPandaState")).blocks, 8.5f).Count);
         }
     }
 }

@@ -65,58 +65,46 @@ namespace Game.Tests
         /// <summary>Typing an amount into a shop's field and confirming it.</summary>
         static string Typed(string shop, string amount) { return $"type {shop}.change_text {amount};click {shop}.DozenChange"; }
 
-        /// <summary>The receiver gets every loaded block of an animal; each is hidden again.</summary>
-        List<string> Deliver(string blocks, int size)
-        {
-            var loaded = Enumerable.Range(0, size).Where(i => Show($"{blocks}.{i}.activeSelf") == "True").ToList();
-            var tags = loaded.Select(i => Show($"{blocks}.{i}.tag")).ToList();
-            Assert.NotEmpty(tags);
-            foreach (var tag in tags) Run("touch CGetBlock " + tag);
-            Assert.All(loaded, i => Assert.Equal("False", Show($"{blocks}.{i}.activeSelf")));
-            return tags;
-        }
-
         [Fact]
         public void GreenDrivesTheCartAndDeliversItsBlocks()
         {
             Open(("CART", 2));
-            Do("press;wait 1;release;wait 0.1");
+            Do("press;wait 6.5;release;wait 1");
             float driven = GreenX();
-            Assert.True(driven > 0.8f);
-            Run("touch PlayerCtrl BLOCKFACTORY");
-            Shows("PlayerCtrl.transform.localScale.x", "-1", "PlayerCtrl.cart2Blocks.1.activeSelf", "True");
-            Do("press;wait 0.5;release");
+            Assert.True(driven > 4);
+            Shows("PlayerCtrl.transform.localScale.x", "-1", "PlayerCtrl.cart2Blocks.1.activeSelf", "True", "UIScore.pinkBlockText.text", "0");
+            Do("press;wait 4;release");
             Assert.True(GreenX() < driven);
-            Do("touch CGetBlock PINK;touch CGetBlock GRAY");
             Texts("UIScore", "pinkBlockText 1; grayBlockText 1");
             Keeps(("PINKCOUNT", 1), ("GRAYCOUNT", 1));
         }
 
         [Fact]
-        public void AnimalsLoadTheirBlocksForTheReceiver()
+        public void AnimalsCarryTheirBlocksToTheReceiverWithNoInput()
         {
-            Open(("PIG", 1), ("HIPPO", 1), ("PANDA", 1));
+            Open(("PIG", 1), ("PENGUIN", 1), ("HIPPO", 1), ("PANDA", 1));
             Random.InitState(3);
-            Do("touch CPigState BLOCKFACTORY;click CHippo.StoneBlockRemove;click CHippo.StoneBlockRemove;click CHippo.StoneBlockRemove");
-            var delivered = Deliver("CPigState._blocks", 4).Concat(Deliver("CHippo.Block", 6)).ToList();
-            FastForward(10);
-            delivered.AddRange(Deliver("CPandaState.blocks", 11));
-            foreach (var colour in delivered.Distinct()) Keeps((colour + "COUNT", delivered.Count(t => t == colour)));
-            Texts("UIScore", "pinkBlockText 1; PurpleText " + delivered.Count(t => t == "PURPLE"));
+            // The hippo's stone cracks by its animation's events; the others need nothing.
+            Do("click CHippo.StoneBlockRemove;click CHippo.StoneBlockRemove;click CHippo.StoneBlockRemove");
+            var carried = new[] { "CPigState._blocks", "CPenguinState._blocks", "CHippo.Block", "CPandaState.blocks" }.Select(p => (GameObject[])Host.Shell.Resolve(p)).ToList();
+            var delivered = Delivered(carried.SelectMany(b => b), 60);
+            Assert.All(carried, blocks => Assert.Contains(delivered, blocks.Contains));
+            foreach (var colour in delivered.GroupBy(b => b.tag))
+                Keeps((colour.Key + "COUNT", colour.Sum(b => b.transform.localScale.x >= 0.9f ? 5 : 1)));
+            Texts("UIScore", "PurpleText " + delivered.Count(b => b.tag == "PURPLE"));
         }
 
         [Fact]
         public void CloudAndAdDoubleTheBlocksForAWhileButNotCrystalsOrTheGiraffesCoins()
         {
-            Open(("TUTORIAL", 9), ("PIG", 1), ("GIRAFFE", 1), ("GIRAFFELV", 2), ("GIRAFFEEVOLVELV", 1), ("LEGENDBLOCKGIRAFFE", 1));
+            Open(("TUTORIAL", 9), ("GIRAFFELV", 2), ("GIRAFFEEVOLVELV", 1), ("LEGENDBLOCKGIRAFFE", 1));
             Do("touch CGetBlock NAVY;click UnityAdsHelper.GoldAdsClick;click UnityAdsHelper.ShowRewardedAd;touch CGetBlock NAVY");
             Texts("UIScore", "navyBlockText 3");
             FastForward(25);
             Random.InitState(0);
             Do("click CloudScript.OnCloudDown;wait 0.1;touch CGetBlock NAVY");
             Texts("UIScore", "navyBlockText 7");
-            Random.InitState(1);
-            Do("touch CPigState BLOCKFACTORY;touch CGetBlock PINK;touch CGetBlock CRISTAL;touch CGiraffeState BLOCKFACTORY;touch CGetBlock COIN");
+            Do("touch CGetBlock PINK;touch CGetBlock CRISTAL;touch CGetBlock COIN");
             Texts("UIScore", "pinkBlockText 20; CristalText 1; CoinText 520");
             FastForward(305);
             Do("wait 0.1;touch CGetBlock NAVY");

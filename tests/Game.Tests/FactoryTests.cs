@@ -5,10 +5,12 @@ namespace Game.Tests
 {
     public class FactoryTests : GameTest
     {
-        /// <summary>The factory after its Awake and Start calls and a minute of frames.</summary>
-        void OpenFactory()
+        /// <summary>The factory shows these values after its Awake and Start calls, then runs a minute of frames.</summary>
+        void OpenFactory(params string[] pathsAndValues)
         {
             Start("ToyFactory");
+            Run("wait 0.1");
+            Shows(pathsAndValues);
             Run("wait 60");
             Assert.Equal("ToyFactory", Run("scene"));
         }
@@ -28,8 +30,7 @@ namespace Game.Tests
                 ObscuredPrefs.SetInt("RABBIT", 1);
                 ObscuredPrefs.SetInt("CART", 3);
             });
-            OpenFactory();
-            Shows("UIScore.CoinText.text", "1,234,567", "UIScore.CristalText.text", "42", "UIScore.pinkBlockText.text", "17",
+            OpenFactory("UIScore.CoinText.text", "1,234,567", "UIScore.CristalText.text", "42", "UIScore.pinkBlockText.text", "17",
                 "UIScore.GrayBrownText.text", "3", "UIScore.navyBlockText.text", "0",
                 "GameManager.Pig.activeSelf", "True", "GameManager.PigUnLockDownPanel.gameObject.activeSelf", "True",
                 "GameManager.PigLockDownPanel.0.gameObject.activeSelf", "False", "GameManager.Rabbit.activeSelf", "True",
@@ -40,8 +41,7 @@ namespace Game.Tests
         [Fact]
         public void FreshFactoryStartsFromNothing()
         {
-            OpenFactory();
-            Shows("UIScore.CoinText.text", "0", "UIScore.pinkBlockText.text", "0", "GameManager.Pig.activeSelf", "False",
+            OpenFactory("UIScore.CoinText.text", "0", "UIScore.pinkBlockText.text", "0", "GameManager.Pig.activeSelf", "False",
                 "GameManager.PigLockDownPanel.0.gameObject.activeSelf", "True", "UIButton.PigLevel.text", "1",
                 "PlayerCtrl.greenOriginalSpeed.text", "16.6m/s");
         }

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Host;
 using UnityEngine;
@@ -50,6 +52,21 @@ namespace Game.Tests
             try { Run(lines); }
             finally { Console.SetOut(before); }
             return printed.ToString().Trim();
+        }
+
+        /// <summary>Runs the seconds frame by frame; returns each of the blocks that was loaded and then taken by the receiver.</summary>
+        protected static List<GameObject> Delivered(IEnumerable<GameObject> blocks, float seconds)
+        {
+            var watched = blocks.ToList();
+            var delivered = new List<GameObject>();
+            var loaded = watched.Where(b => b.activeSelf).ToList();
+            for (int i = 0; i < Math.Round(seconds / Engine.Step); i++)
+            {
+                Engine.Frame();
+                delivered.AddRange(loaded.Where(b => !b.activeSelf));
+                loaded = watched.Where(b => b.activeSelf).ToList();
+            }
+            return delivered;
         }
 
         /// <summary>Writes values to the prefs file as the game would have saved them, then forgets the loaded copy.</summary>

@@ -212,11 +212,12 @@ namespace Game.Tests
             string x = Show(GreenX);
             Speeds(38, "19.92m/s");
             Assert.NotEqual(x, x = Show(GreenX));
+            int pink = Int("PINKCOUNT");
             TapCloud(0);
             // Green walks no more; a tap while an effect runs is not counted and starts nothing.
             Run("wait 0.5", "click CloudScript.OnCloudDown", "touch CGetBlock PINK", "wait 9.5", "touch CGetBlock PINK");
             Assert.Equal(x, Show(GreenX));
-            Assert.Equal(15, Int("PINKCOUNT"));
+            Assert.Equal(pink + 15, Int("PINKCOUNT"));
             Speeds(6, "8.30m/s");
             TapCloud(3);
             // The crystal is still on its way when the cloud takes a tap again, three seconds on.

@@ -9,7 +9,8 @@ namespace Game.Tests
         public void FirstRunGoesFromTheTitleToTheIntro()
         {
             Start("TitleScene");
-            Assert.Equal("IntroScene", Run("wait 1", "scene"));
+            Assert.Equal("TitleScene", Run("wait 1", "scene"));
+            Assert.Equal("IntroScene", Run("wait 13", "scene"));
         }
 
         [Fact]
@@ -17,7 +18,7 @@ namespace Game.Tests
         {
             Saved(() => ObscuredPrefs.SetInt("INTRO", 1));
             Start("TitleScene");
-            Assert.Equal("LoadingScene", Run("wait 1", "scene"));
+            Assert.Equal("LoadingScene", Run("wait 14", "scene"));
         }
 
         [Fact]
