@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;
+using Host;
 using UnityEngine;
 using Xunit;
 using Random = UnityEngine.Random;
@@ -86,12 +87,12 @@ namespace Game.Tests
             Random.InitState(3);
             // The hippo's stone cracks by its animation's events; the others need nothing.
             Do("click CHippo.StoneBlockRemove;click CHippo.StoneBlockRemove;click CHippo.StoneBlockRemove");
-            var carried = new[] { "CPigState._blocks", "CPenguinState._blocks", "CHippo.Block", "CPandaState.blocks" }.Select(p => (GameObject[])Host.Shell.Resolve(p)).ToList();
+            var carried = new[] { "CPigState._blocks", "CPenguinState._blocks", "CHippo.Block", "CPandaState.blocks" }.Select(p => (GameObject[])Shell.Resolve(p)).ToList();
             var delivered = Delivered(carried.SelectMany(b => b), 60);
             Assert.All(carried, blocks => Assert.Contains(delivered, blocks.Contains));
-            foreach (var colour in delivered.GroupBy(b => b.tag))
-                Keeps((colour.Key + "COUNT", colour.Sum(b => b.transform.localScale.x >= 0.9f ? 5 : 1)));
-            Texts("UIScore", "PurpleText " + delivered.Count(b => b.tag == "PURPLE"));
+            var given = delivered.GroupBy(b => b.tag).ToDictionary(c => c.Key, c => c.Sum(b => b.transform.localScale.x >= 0.9f ? 5 : 1));
+            foreach (var (colour, count) in given) Keeps((colour + "COUNT", count));
+            Texts("UIScore", $"pinkBlockText {given.GetValueOrDefault("PINK")}; PurpleText {given.GetValueOrDefault("PURPLE")}");
         }
 
         [Fact]
