@@ -299,9 +299,9 @@ public class BlockSell : MonoBehaviour
         }
         else
         {
-            // int.Parse throws a FormatException on text that is not a whole number. It throws an
-            // OverflowException on values outside the int range.
-            int block_sell_count = int.Parse(change_text.text);
+            // Text that is not a whole number, or a value outside the int range, reads as 0.
+            int block_sell_count;
+            int.TryParse(change_text.text, out block_sell_count);
 
             if (block_sell_count <= 0)
             {

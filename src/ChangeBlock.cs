@@ -318,9 +318,9 @@ public class ChangeBlock : MonoBehaviour
         }
         else
         {
-            // The text must parse as an int here; int.Parse throws on anything else, such as a
-            // sign alone or a value too large for int.
-            int num = int.Parse(change_text.text);
+            // Text that is no int, such as a sign alone or a value too large for int, reads as 0.
+            int num;
+            int.TryParse(change_text.text, out num);
             // Zero or negative quantities are rejected the same way as too few materials.
             if (num <= 0)
             {
@@ -413,7 +413,7 @@ public class ChangeBlock : MonoBehaviour
         long _coinBlock = ObscuredPrefs.GetLong("COINCOUNT");
 
         //  1번째 if문에서는 핑크블럭의 수와 코인의 수가 0이상이어야 통과된다.
-        if (_block >= 2 * _num && _coinBlock >= 0)
+        if (_block >= 2L * _num && _coinBlock >= 0)
         {
             //  핑크블럭 갯수 2개씩 빼기
             _block -= 2 * _num;
@@ -465,12 +465,12 @@ public class ChangeBlock : MonoBehaviour
         long _coinBlock = ObscuredPrefs.GetLong("COINCOUNT");
 
         //  1번째 if문에서는 그레이블럭의 수와 코인의 수가 0이상이어야 통과된다.
-        if (_block >= 2 * _num && _coinBlock >= 10 * _num)
+        if (_block >= 2L * _num && _coinBlock >= 10L * _num)
         {
             //  그레이블럭 갯수 2개씩 빼기
             _block -= 2 * _num;
             //  코인 갯수 10개씩 빼기
-            _coinBlock -= 10 * _num;
+            _coinBlock -= 10L * _num;
             //  네이비블럭 갯수 1개씩 더하기
             _block2 += 1 * _num;
             //  그레이블럭 갯수 저장
@@ -513,12 +513,12 @@ public class ChangeBlock : MonoBehaviour
         long _coinBlock = ObscuredPrefs.GetLong("COINCOUNT");
 
         //  1번째 if문에서는 네이비블럭의 수와 코인의 수가 0이상이어야 통과된다.
-        if (_block >= 2 * _num && _coinBlock >= 30 * _num)
+        if (_block >= 2L * _num && _coinBlock >= 30L * _num)
         {
             //  네이비블럭 갯수 2개씩 빼기
             _block -= 2 * _num;
             //  코인 갯수 30개씩 빼기
-            _coinBlock -= 30 * _num;
+            _coinBlock -= 30L * _num;
             //  레드블럭 갯수 1개씩 더하기
             _block2 += 1 * _num;
             //  네이비블럭 갯수 저장
@@ -556,12 +556,12 @@ public class ChangeBlock : MonoBehaviour
         long _coinBlock = ObscuredPrefs.GetLong("COINCOUNT");
 
         //  1번째 if문에서는 레드블럭의 수와 코인의 수가 0이상이어야 통과된다.
-        if (_block >= 2 * _num && _coinBlock >= 60 * _num)
+        if (_block >= 2L * _num && _coinBlock >= 60L * _num)
         {
             //  레드블럭 갯수 2개씩 빼기
             _block -= 2 * _num;
             //  코인 갯수 60개씩 빼기
-            _coinBlock -= 60 * _num;
+            _coinBlock -= 60L * _num;
             //  브라운블럭 갯수 1개씩 더하기
             _block2 += 1 * _num;
             //  레드블럭 갯수 저장
@@ -599,12 +599,12 @@ public class ChangeBlock : MonoBehaviour
         long _coinBlock = ObscuredPrefs.GetLong("COINCOUNT");
 
         //  1번째 if문에서는 브라운블럭의 수와 코인의 수가 0이상이어야 통과된다.
-        if (_block >= 2 * _num && _coinBlock >= 100 * _num)
+        if (_block >= 2L * _num && _coinBlock >= 100L * _num)
         {
             //  브라운블럭 갯수 2개씩 빼기
             _block -= 2 * _num;
             //  코인 갯수 100개씩 빼기
-            _coinBlock -= 100 * _num;
+            _coinBlock -= 100L * _num;
 
             //  그린블럭 갯수 1개씩 더하기
             _block2 += 1 * _num;
@@ -643,12 +643,12 @@ public class ChangeBlock : MonoBehaviour
         long _coinBlock = ObscuredPrefs.GetLong("COINCOUNT");
 
         //  1번째 if문에서는 그린블럭의 수와 코인의 수가 0이상이어야 통과된다.
-        if (_block >= 2 * _num && _coinBlock >= 150 * _num)
+        if (_block >= 2L * _num && _coinBlock >= 150L * _num)
         {
             //  그린블럭 갯수 2개씩 빼기
             _block -= 2 * _num;
             //  코인 갯수 150개씩 빼기
-            _coinBlock -= 150 * _num;
+            _coinBlock -= 150L * _num;
             //  옐로우블럭 갯수 1개씩 더하기
             _block2 += 1 * _num;
             //  그린블럭 갯수 저장
@@ -685,12 +685,12 @@ public class ChangeBlock : MonoBehaviour
         long _coinBlock = ObscuredPrefs.GetLong("COINCOUNT");
 
         //  1번째 if문에서는 옐로우블럭의 수와 코인의 수가 0이상이어야 통과된다.
-        if (_block >= 2 * _num && _coinBlock >= 210 * _num)
+        if (_block >= 2L * _num && _coinBlock >= 210L * _num)
         {
             //  옐로우블럭 갯수 2개씩 빼기
             _block -= 2 * _num;
             //  코인 갯수 210개씩 빼기
-            _coinBlock -= 210 * _num;
+            _coinBlock -= 210L * _num;
             //  블루블럭 갯수 1개씩 더하기
             _block2 += 1 * _num;
             //  옐로우블럭 갯수 저장
@@ -728,12 +728,12 @@ public class ChangeBlock : MonoBehaviour
         long _coinBlock = ObscuredPrefs.GetLong("COINCOUNT");
 
         //  1번째 if문에서는 블루블럭의 수와 코인의 수가 0이상이어야 통과된다.
-        if (_block >= 2 * _num && _coinBlock >= 280 * _num)
+        if (_block >= 2L * _num && _coinBlock >= 280L * _num)
         {
             //  블루블럭 갯수 2개씩 빼기
             _block -= 2 * _num;
             //  코인 갯수 280개씩 빼기
-            _coinBlock -= 280 * _num;
+            _coinBlock -= 280L * _num;
             //  퍼플블럭 갯수 1개씩 더하기
             _block2 += 1 * _num;
             //  블루블럭 갯수 저장
@@ -771,12 +771,12 @@ public class ChangeBlock : MonoBehaviour
         long _coinBlock = ObscuredPrefs.GetLong("COINCOUNT");
 
         //  1번째 if문에서는 퍼플블럭의 수와 코인의 수가 0이상이어야 통과된다.
-        if (_block >= 2 * _num && _coinBlock >= 360 * _num)
+        if (_block >= 2L * _num && _coinBlock >= 360L * _num)
         {
             //  퍼플블럭 갯수 2개씩 빼기
             _block -= 2 * _num;
             //  코인 갯수 360개씩 빼기
-            _coinBlock -= 360 * _num;
+            _coinBlock -= 360L * _num;
             //  화이트블럭 갯수 1개씩 더하기
             _block2 += 1 * _num;
             //  퍼플블럭 갯수 저장
@@ -814,12 +814,12 @@ public class ChangeBlock : MonoBehaviour
         long _coinBlock = ObscuredPrefs.GetLong("COINCOUNT");
 
         //  1번째 if문에서는 화이트블럭의 수와 코인의 수가 0이상이어야 통과된다.
-        if (_block >= 2 * _num && _coinBlock >= 450 * _num)
+        if (_block >= 2L * _num && _coinBlock >= 450L * _num)
         {
             //  화이트블럭 갯수 2개씩 빼기
             _block -= 2 * _num;
             //  코인 갯수 450개씩 빼기
-            _coinBlock -= 450 * _num;
+            _coinBlock -= 450L * _num;
             //  갈노랑블럭 갯수 1개씩 더하기
             _block2 += 1 * _num;
             //  화이트블럭 갯수 저장
@@ -857,12 +857,12 @@ public class ChangeBlock : MonoBehaviour
         long _coinBlock = ObscuredPrefs.GetLong("COINCOUNT");
 
         //  1번째 if문에서는 갈노랑블럭의 수와 코인의 수가 0이상이어야 통과된다.
-        if (_block >= 2 * _num && _coinBlock >= 550 * _num)
+        if (_block >= 2L * _num && _coinBlock >= 550L * _num)
         {
             //  갈노랑블럭 갯수 2개씩 빼기
             _block -= 2 * _num;
             //  코인 갯수 550개씩 빼기
-            _coinBlock -= 550 * _num;
+            _coinBlock -= 550L * _num;
             //  빨오블럭 갯수 1개씩 더하기
             _block2 += 1 * _num;
             //  빨오블럭 갯수 저장
@@ -900,12 +900,12 @@ public class ChangeBlock : MonoBehaviour
         long _coinBlock = ObscuredPrefs.GetLong("COINCOUNT");
 
         //  1번째 if문에서는 빨오블럭의 수와 코인의 수가 0이상이어야 통과된다.
-        if (_block >= 2 * _num && _coinBlock >= 660 * _num)
+        if (_block >= 2L * _num && _coinBlock >= 660L * _num)
         {
             //  빨오블럭 갯수 2개씩 빼기
             _block -= 2 * _num;
             //  코인 갯수 660개씩 빼기
-            _coinBlock -= 660 * _num;
+            _coinBlock -= 660L * _num;
             //  화노랑블럭 갯수 1개씩 더하기
             _block2 += 1 * _num;
             //  빨오블럭 갯수 저장
@@ -943,12 +943,12 @@ public class ChangeBlock : MonoBehaviour
         long _coinBlock = ObscuredPrefs.GetLong("COINCOUNT");
 
         //  1번째 if문에서는 화노랑블럭의 수와 코인의 수가 0이상이어야 통과된다.
-        if (_block >= 2 * _num && _coinBlock >= 780 * _num)
+        if (_block >= 2L * _num && _coinBlock >= 780L * _num)
         {
             //  화노랑블럭 갯수 2개씩 빼기
             _block -= 2 * _num;
             //  코인 갯수 780개씩 빼기
-            _coinBlock -= 780 * _num;
+            _coinBlock -= 780L * _num;
             //  핑그블럭 갯수 1개씩 더하기
             _block2 += 1 * _num;
             //  핑그블럭 갯수 저장
@@ -986,12 +986,12 @@ public class ChangeBlock : MonoBehaviour
         long _coinBlock = ObscuredPrefs.GetLong("COINCOUNT");
 
         //  1번째 if문에서는 핑그블럭의 수와 코인의 수가 0이상이어야 통과된다.
-        if (_block >= 2 * _num && _coinBlock >= 910 * _num)
+        if (_block >= 2L * _num && _coinBlock >= 910L * _num)
         {
             //  핑그블럭 갯수 2개씩 빼기
             _block -= 2 * _num;
             //  코인 갯수 910개씩 빼기
-            _coinBlock -= 910 * _num;
+            _coinBlock -= 910L * _num;
             //  초빨블럭 갯수 1개씩 더하기
             _block2 += 1 * _num;
             //  핑그블럭 갯수 저장
@@ -1033,12 +1033,12 @@ public class ChangeBlock : MonoBehaviour
         long _coinBlock = ObscuredPrefs.GetLong("COINCOUNT");
 
         //  1번째 if문에서는 초빨블럭의 수와 코인의 수가 0이상이어야 통과된다.
-        if (_block2 >= 2 * _num && _coinBlock >= 1050 * _num)
+        if (_block2 >= 2L * _num && _coinBlock >= 1050L * _num)
         {
             //  초빨블럭 갯수 2개씩 빼기
             _block2 -= 2 * _num;
             //  코인 갯수 1050개씩 빼기
-            _coinBlock -= 1050 * _num;
+            _coinBlock -= 1050L * _num;
             //  회갈블럭 갯수 1개씩 더하기
             _block += 1 * _num;
             //  회갈블럭 갯수 저장

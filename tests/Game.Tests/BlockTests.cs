@@ -150,7 +150,7 @@ namespace Game.Tests
         {
             Open(("PINKCOUNT", 1), ("WHITECOUNT", 99), ("GREENREDCOUNT", 4), ("COINCOUNT", 2099));
             Refused(MaterialPopup, "click ChangeBlock.GrayChange", "click ChangeBlock.CristalChange", Typed("ChangeBlock", ""), Typed("ChangeBlock", "0"),
-                Typed("ChangeBlock", "1"), "click ChangeBlock.GrayBrownTenChange");
+                Typed("ChangeBlock", "1"), Typed("ChangeBlock", "1073741825"), "click ChangeBlock.GrayBrownTenChange");
             Run(MaterialPopup.close, "click ChangeBlock.GrayBrownChange");
             Shows(MaterialPopup.shown, "False", "UIScore.GrayBrownText.text", "1");
             Refused(MaterialPopup, "click ChangeBlock.GrayBrownChange");
