@@ -302,14 +302,16 @@ public class CloudScript : MonoBehaviour {
 
 	/// <summary>
 	/// Only the coin and gem rewards end here: the tap is re-enabled after 3 s, and the cloud
-	/// itself is hidden after 6 s.
+	/// itself is hidden after 6 s unless a newer tap's effect is still running.
 	/// </summary>
 	IEnumerator CoinEffectAfter() {
 		yield return new WaitForSeconds(3.0f);
 		isClick = false;
 		cloud_text.DOFade(0, 3.0f);
 		yield return new WaitForSeconds(3.0f);
-		cloud_text.gameObject.SetActive(false);
-		gameObject.SetActive(false);
+		if(!isClick) {
+			cloud_text.gameObject.SetActive(false);
+			gameObject.SetActive(false);
+		}
 	}
 }

@@ -228,6 +228,9 @@ namespace Game.Tests
             Run("wait 3");
             Assert.Equal(2, Int("CRISTALCOUNT"));
             Assert.Equal(6, Int("CLOUDCOUNT"));
+            // The crystal's end, six seconds on, leaves the cloud to the strike, which runs its ten seconds out.
+            Run("wait 7");
+            Shows("PlayerCtrl.greenFinalSpeed.text", "16.60m/s");
         }
 
         [Fact]
