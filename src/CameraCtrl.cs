@@ -21,8 +21,12 @@ public class CameraCtrl : MonoBehaviour
         // Amount of shake left; it drains by deltaTime*13 per step, so 1.0 lasts about 0.077s.
         shakes = shaking;
 
-        // Re-captured on each shake so the camera returns to where it was when this shake began.
-        originalPos = this.gameObject.transform.position;
+        // Re-captured on each shake but one that comes while another runs, so the camera returns to
+        // where it was before the shaking began.
+        if (!cameraShaking)
+        {
+            originalPos = this.gameObject.transform.position;
+        }
 
         cameraShaking = true;
     }
