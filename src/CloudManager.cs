@@ -416,9 +416,8 @@ public class CloudManager : MonoBehaviour {
                 currentGame.State = "Saving to " + filename;
                 cloudNoticePopup.SetActive(true);
                 cloudNoticeText.text = "클라우드 저장 중입니다";
-                // Disabling the raycaster blocks all input on this canvas until a completion path
-                // turns it back on. Those paths are the success branches that re-enable it, so
-                // failure branches leave input blocked.
+                // Disabling the raycaster blocks all input on this canvas until the save, the load or
+                // its failure ends and turns it back on.
                 gr.enabled = false;
             }
             else {
@@ -453,10 +452,6 @@ public class CloudManager : MonoBehaviour {
                     .Build();
 
                 ((PlayGamesPlatform)Social.Active).SavedGame.CommitUpdate(_game, update, savedData, SavedGameWritten);
-
-                cloudNotice.interactable = true;
-                cloudNoticeText.text = "클라우드 저장 완료";
-                gr.enabled = true;
             }
             else
             {
@@ -468,6 +463,7 @@ public class CloudManager : MonoBehaviour {
         else
         {
             Debug.LogWarning("Error opening game: " + _status);
+            CloudNoticeFailed();
         }
     }
     public void SavedGameLoaded(SavedGameRequestStatus _status, byte[] _data)
@@ -486,6 +482,7 @@ public class CloudManager : MonoBehaviour {
         else
         {
             Debug.LogWarning("Error reading game: " + _status);
+            CloudNoticeFailed();
         }
     }
     public void SavedGameWritten(SavedGameRequestStatus _status, ISavedGameMetadata _game)
@@ -493,12 +490,21 @@ public class CloudManager : MonoBehaviour {
         if(_status == SavedGameRequestStatus.Success)
         {
             currentGame.State = "Saved!";
-
- 
+            cloudNotice.interactable = true;
+            cloudNoticeText.text = "클라우드 저장 완료";
+            gr.enabled = true;
         }
         else
         {
             Debug.LogWarning("Error saving game: " + _status);
+            CloudNoticeFailed();
         }
+    }
+
+    void CloudNoticeFailed()
+    {
+        cloudNotice.interactable = true;
+        cloudNoticeText.text = "클라우드 통신 실패";
+        gr.enabled = true;
     }
 }

@@ -18,7 +18,7 @@ namespace GooglePlayGames
         static PlayGamesPlatform instance;
 
         /// <summary>Stand-in settings, for a test's own call.</summary>
-        public static bool RefuseSignIn, FailOpen, FailRead;
+        public static bool RefuseSignIn, FailOpen, FailRead, FailWrite;
         public static string PickSlot;
         /// <summary>The last score reported, kept as the server would.</summary>
         public static long ReportedScore { get; private set; }
@@ -58,7 +58,7 @@ namespace GooglePlayGames
         internal static void Reset()
         {
             instance = null;
-            RefuseSignIn = FailOpen = FailRead = false;
+            RefuseSignIn = FailOpen = FailRead = FailWrite = false;
             PickSlot = null;
             ReportedScore = 0;
         }
@@ -90,6 +90,7 @@ namespace GooglePlayGames
 
             public void CommitUpdate(ISavedGameMetadata metadata, SavedGameMetadataUpdate updateForMetadata, byte[] updatedBinaryData, Action<SavedGameRequestStatus, ISavedGameMetadata> callback)
             {
+                if (FailWrite) { callback(SavedGameRequestStatus.InternalError, metadata); return; }
                 Directory.CreateDirectory(Folder);
                 File.WriteAllBytes(Path.Combine(Folder, metadata.Filename), updatedBinaryData);
                 callback(SavedGameRequestStatus.Success, metadata);

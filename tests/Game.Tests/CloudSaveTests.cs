@@ -9,7 +9,7 @@ namespace Game.Tests
     /// <summary>Cloud save and load (J26) and the leaderboard (J27), through the Google Play Games stand-in.</summary>
     public class CloudSaveTests : GameTest
     {
-        const string Saving = "클라우드 저장 중입니다", SaveDone = "클라우드 저장 완료", Loading = "클라우드와 통신 중입니다";
+        const string SaveDone = "클라우드 저장 완료", Failed = "클라우드 통신 실패";
 
         /// <summary>Progress saved before the run: INTRO seen, a pig at level 3, coins, pink blocks and green speed bought.</summary>
         static void SavedProgress()
@@ -99,20 +99,25 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void FailedOpenOrReadLeavesTheNoticeUpAndTheGameAsItIs()
+        public void FailedOpenWriteOrReadSaysSoAndLeavesTheGameAsItIs()
         {
             SavedProgress();
             Enter();
             PlayGamesPlatform.FailOpen = true;
             Run("click CloudManager.BtnSave");
-            Assert.Equal(Saving + "|True|False", Notice());
+            Assert.Equal(Failed + "|True|True", Notice());
+            PlayGamesPlatform.FailOpen = false;
+            PlayGamesPlatform.FailWrite = true;
+            Run("click CloudManager.BtnSave");
+            Assert.Equal(Failed + "|True|True", Notice());
+            Assert.Equal("True", Show("CloudManager.cloudNotice.interactable"));
             Assert.False(Directory.Exists(SavedGames()));
 
-            PlayGamesPlatform.FailOpen = false;
+            PlayGamesPlatform.FailWrite = false;
             Run("click CloudManager.BtnSave", "click CloudManager.CloudNoticePopupOff", "click UIButton.PigLevelUp");
             PlayGamesPlatform.FailRead = true;
             Run("click CloudManager.BtnLoad", "wait 0.1");
-            Assert.Equal(Loading + "|True|False", Notice());
+            Assert.Equal(Failed + "|True|True", Notice());
             Assert.Equal("ToyFactory", Run("scene"));
             Assert.Equal(4880, ObscuredPrefs.GetLong("COINCOUNT"));
         }
