@@ -46,8 +46,8 @@ public class DuckCtrl : MonoBehaviour
             speedUp = 1.2f;
         }
 
-        // With the flag set, speed becomes 0.9 × 1.2 = 1.08; the trigger handler below still uses
-        // a fixed 0.9 for velocity.
+        // With the flag set, speed becomes 0.9 × 1.2 = 1.08, the velocity the trigger handler below
+        // sets.
         speed = 0.9f*speedUp;
 
         // Base count at the current level plus the evolution bonus, e.g. 1 + 1 = 2 turns on the
@@ -119,7 +119,7 @@ public class DuckCtrl : MonoBehaviour
         if (coll.tag == "TOYFACTORY")
         {
             _transform.localScale = new Vector2(1f,1f);
-            _rigidbody.velocity = new Vector2(0.9f, 0f);
+            _rigidbody.velocity = new Vector2(speed, 0f);
             laser[0].gameObject.SetActive(false);
             laser[1].gameObject.SetActive(false);
             laser[2].gameObject.SetActive(false);
@@ -128,7 +128,7 @@ public class DuckCtrl : MonoBehaviour
 
         else if (coll.tag == "BLOCKFACTORY")
         {
-            _rigidbody.velocity = new Vector2(-0.9f, 0f);
+            _rigidbody.velocity = new Vector2(-speed, 0f);
             _transform.localScale = new Vector2(-1f,1f);
             laser[0].gameObject.SetActive(true);
             laser[1].gameObject.SetActive(true);

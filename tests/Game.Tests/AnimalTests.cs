@@ -220,6 +220,9 @@ namespace Game.Tests
             // The hippo's bonus: its stone cracks in two taps instead of three.
             Run("click CHippo.StoneBlockRemove");
             Is(2, "CHippo.count");
+            // The duck's: it walks at 0.9 x 1.2.
+            Run("touch DuckCtrl TOYFACTORY");
+            Near(1.08, "DuckCtrl._rigidbody.velocity.x");
             Assert.Equal("EndingScene", Run("wait 0.1", "scene"));
 
             Open();
