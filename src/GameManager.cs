@@ -344,9 +344,8 @@ public class GameManager : MonoBehaviour
         {
             Duck.gameObject.SetActive(true);
             DuckUnLockDownPanel.gameObject.SetActive(true);
-            // The duck, mouse, firefly and cow clear no following rock, so the Rock arrays for
-            // those later animals are never touched here.
             DuckLockDownPanel[0].gameObject.SetActive(false);
+            MouseRock[0].gameObject.SetActive(false);
         }
 
         // 마우스 관련
@@ -359,6 +358,7 @@ public class GameManager : MonoBehaviour
             Mouse[1].gameObject.SetActive(true);
             MouseUnLockDownPanel.gameObject.SetActive(true);
             MouseLockDownPanel[0].gameObject.SetActive(false);
+            FireflyRock[0].gameObject.SetActive(false);
         }
 
         // 반딧불이 관련
@@ -368,6 +368,7 @@ public class GameManager : MonoBehaviour
             Firefly.gameObject.SetActive(true);
             FireflyUnLockDownPanel.gameObject.SetActive(true);
             FireflyLockDownPanel[0].gameObject.SetActive(false);
+            CowyRock[0].gameObject.SetActive(false);
         }
 
         // 소 관련

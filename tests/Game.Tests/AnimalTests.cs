@@ -95,7 +95,7 @@ namespace Game.Tests
                 Assert.True(On(go), name);
                 Assert.True(On("GameManager." + name + "UnLockDownPanel"));
                 Assert.False(On("GameManager." + name + "LockDownPanel.0"));
-                if (i < 12) Assert.False(On("GameManager." + Chain[i + 1][0] + "Rock.0"));
+                if (i < 15) Assert.False(On("GameManager." + (i == 14 ? "Cowy" : Chain[i + 1][0]) + "Rock.0"));
                 Assert.Equal(i >= 3, On("UIButton.reviewPopup"));
                 foreach (var a in Chain) Has(left[a[2]], a[2] + "COUNT", a[3]);
                 Has(cristals, "CRISTALCOUNT", "CristalText");
