@@ -370,9 +370,9 @@ public class PlayerCtrl : MonoBehaviour
                 _isDir = true;
                 _transform.localScale = new Vector2(-1f, 1);
 
-                // This local reads the saved cart, which hides the field of the same name.
-                // BlockCreate below still checks the field.
-                int cart = ObscuredPrefs.GetInt("CART");
+                // The field is read again from the saved cart, so BlockCreate below sees a cart
+                // bought since Start.
+                cart = ObscuredPrefs.GetInt("CART");
                 if (cart == 1)
                     BlockCreate(cart1Blocks);
                 else if (cart == 2)
@@ -424,8 +424,8 @@ public class PlayerCtrl : MonoBehaviour
             int legendCristal = Random.Range(0, 11);
             if (legendCristal == 1)
             {
-                // Uses the field cart, which Start sets from prefs, to pick crystal 0, 1 or 2 for
-                // carts 10, 11 or 12.
+                // Uses the field cart, which the trigger above sets from prefs, to pick crystal 0, 1
+                // or 2 for carts 10, 11 or 12.
                 if (cart == 10)
                 {
                     legend_cristal[0].gameObject.SetActive(true);

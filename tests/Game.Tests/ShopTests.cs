@@ -70,6 +70,10 @@ namespace Game.Tests
             Shows("UIScore.CoinText.text", "0", "PlayerCtrl.greenOriginalSpeed.text", "17.5m/s", Active("PlayerCtrl.cart10BuyBtn"), "True",
                 Active("PlayerCtrl.cart11Lock"), "False",
                 Active("LegendBlockManager.LegendBlockCristal"), "True", Active("UIButton.LegendBlockPopup"), "True");
+            // At the block factory the new cart loads, and one time in eleven (this seed's) the legend crystal with it.
+            UnityEngine.Random.InitState(18);
+            Run("touch PlayerCtrl BLOCKFACTORY");
+            Shows("PlayerCtrl.cart10Blocks.9.activeSelf", "True", "PlayerCtrl.legend_cristal.0.activeSelf", "True");
         }
 
         [Fact]
