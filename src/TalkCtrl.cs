@@ -53,11 +53,13 @@ public class TalkCtrl : MonoBehaviour {
             // tutorial.
             if (talk_on == true)
             {
-                // The popup is re-enabled, but its alpha is not reset here, so after TalkFade it
-                // stays faded.
+                // The popup is re-enabled and shown at full alpha again after a TalkFade.
                 TalkPopup.gameObject.SetActive(true);
                 TalkText.gameObject.SetActive(true);
                 PlayerImage.gameObject.SetActive(true);
+                TalkPopup.DOFade(1f, 0f);
+                TalkText.DOFade(1f, 0f);
+                PlayerImage.DOFade(1f, 0f);
                 int randUpDown = Random.Range(0, 100);
 
                 string[] upTalk = { "게임을 삭제하면 데이터도 삭제돼", "동물 친구들은 각각 다른 능력을 가지고 있어", "동물 친구들이 레벨 10이 됐다면 진화를 할 수 있어", "광고를 보면 일정 보상을 얻을 수 있어", "교환소에서 하위 블럭 두 개와 일정 골드로 상위 블럭 하나를 바꿀 수 있어", "구름을 잡으면 좋은 효과를 얻거나 번개를 맞을 수도 있어", "전설의 블럭엔 굉장한 보유 효과가 있어", "카트를 구매하면 속도도 오르지롱", "동물을 진화 할 땐 다이아도 필요해", "번개를 피하고 싶다면 번개 보호막을 구입해봐", "초록 창에 \'별빛공방\'을 검색해 보세요!", "블럭 팔기는 전체 팔기와 10% 팔기가 있어", "능력을 갖고 싶다면 다이아로 구매해봐!", "사운드 조절은 설정에서 ! "

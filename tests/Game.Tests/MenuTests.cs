@@ -98,6 +98,10 @@ namespace Game.Tests
             On("TalkCtrl.TalkPopup");
             Run("wait 0.2");
             Off("TalkCtrl.TalkPopup");
+            // The next line is seen in full again.
+            Run("wait 4");
+            On("TalkCtrl.TalkPopup");
+            Shows("TalkCtrl.TalkPopup.color.a", "1", "TalkCtrl.TalkText.color.a", "1", "TalkCtrl.PlayerImage.color.a", "1");
         }
 
         // J24 review.
