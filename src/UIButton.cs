@@ -1073,7 +1073,7 @@ public class UIButton : MonoBehaviour
                 CreditPopupOff();
             }
             else if (PigPopup.gameObject.activeSelf || RabbitPopup.gameObject.activeSelf || PenguinPopup.gameObject.activeSelf || BirdPopup.gameObject.activeSelf
-                || BirdPopup.gameObject.activeSelf || MonkeyPopup.gameObject.activeSelf || SnakePopup.gameObject.activeSelf || GiraffePopup.gameObject.activeSelf
+                || FireflyPopup.gameObject.activeSelf || MonkeyPopup.gameObject.activeSelf || SnakePopup.gameObject.activeSelf || GiraffePopup.gameObject.activeSelf
                 || HippoPopup.gameObject.activeSelf || ElephantPopup.gameObject.activeSelf || PandaPopup.gameObject.activeSelf || PigEvolvePopup.gameObject.activeSelf
                 || RabbitEvolvePopup.gameObject.activeSelf || SnakeEvolvePopup.gameObject.activeSelf || BirdEvolvePopup.gameObject.activeSelf || MonkeyEvolvePopup.gameObject.activeSelf
                 || PenguinEvolvePopup.gameObject.activeSelf || GiraffeEvolvePopup.gameObject.activeSelf || HippoEvolvePopup.gameObject.activeSelf || PandaEvolvePopup.gameObject.activeSelf
@@ -1083,7 +1083,9 @@ public class UIButton : MonoBehaviour
                 || Cart11Popup.gameObject.activeSelf || Cart12Popup.gameObject.activeSelf || GreenSpeedPopup.gameObject.activeSelf || reviewPopup.gameObject.activeSelf || BlockChangePopup.gameObject.activeSelf
                 || CheethaPopup.gameObject.activeSelf || CheethaEvolvePopup.gameObject.activeSelf || OctopusPopup.gameObject.activeSelf || OctopusEvolvePopup.gameObject.activeSelf
                 || DuckPopup.gameObject.activeSelf || DuckEvolvePopup.gameObject.activeSelf || MousePopup.gameObject.activeSelf || MouseEvolvePopup.gameObject.activeSelf || SharePopup.gameObject.activeSelf || SunPopup.gameObject.activeSelf
-                || CounponResultPopup.gameObject.activeSelf || CouponPopup.gameObject.activeSelf || BlockChangePopups.gameObject.activeSelf || CloudPopup.gameObject.activeSelf || InappSuccessPopup.gameObject.activeSelf)
+                || CounponResultPopup.gameObject.activeSelf || CouponPopup.gameObject.activeSelf || BlockChangePopups.gameObject.activeSelf || CloudPopup.gameObject.activeSelf || InappSuccessPopup.gameObject.activeSelf
+                || FireflyEvolvePopup.gameObject.activeSelf || CowPopup.gameObject.activeSelf || CowEvolvePopup.gameObject.activeSelf || BlockSellPopup.gameObject.activeSelf
+                || SunResultPopup.gameObject.activeSelf || dove_game_popup.gameObject.activeSelf)
             {
                 // Pressing again with nothing open shows the exit popup rather than quitting
                 // directly.
@@ -2552,7 +2554,7 @@ public class UIButton : MonoBehaviour
             ElephantTextUpgrade();
             CElephantState.ElephantUpdate();
             CElephantStateScript.ElephantGradeUpdate();
-            BS.BlueBlockPriceUpgrade();
+            BS.PurpleBlockPriceUpgrade();
             EvolveImageOn();
         }
         else
