@@ -153,15 +153,16 @@ public class UnityAdsHelper : MonoBehaviour
                 ciristalsecond = cristal_ads_time % 60;
                 cristal_ads_text.text = string.Format("{0:00}:{1:00}", ciristalminutes, ciristalsecond);
 
-                // The crystal timer ends at zero, but the gold timer below ends only once it drops
-                // below zero, so it runs one tick longer and displays 00:-1 formatted values on
-                // its last tick.
+                // Both timers end at zero, and the saved flag is cleared so the next start does not
+                // resume them.
                 if (cristal_ads_time <= 0)
                 {
                     cristal_ads_btn_on.gameObject.SetActive(true);
                     cristal_ads_btn_off.gameObject.SetActive(false);
 
                     is_cristal_ads = false;
+                    ObscuredPrefs.SetInt("CRISTALADS", 0);
+                    ObscuredPrefs.Save();
                 }
             }
 
@@ -176,12 +177,14 @@ public class UnityAdsHelper : MonoBehaviour
                 coinsecond = gold_ads_time % 60;
                 gold_ads_text.text = string.Format("{0:00}:{1:00}", coinminutes, coinsecond);
 
-                if (gold_ads_time < 0)
+                if (gold_ads_time <= 0)
                 {
                     gold_ads_btn_on.gameObject.SetActive(true);
                     gold_ads_btn_off.gameObject.SetActive(false);
 
                     is_gold_ads = false;
+                    ObscuredPrefs.SetInt("GOLDADS", 0);
+                    ObscuredPrefs.Save();
                     // Ending the gold bonus resets the block multiplier to its normal value of
                     // one.
                     double_block = 1;
