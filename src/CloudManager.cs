@@ -463,7 +463,7 @@ public class CloudManager : MonoBehaviour {
         else
         {
             Debug.LogWarning("Error opening game: " + _status);
-            CloudNoticeFailed();
+            CloudNoticeEnd("클라우드 통신 실패");
         }
     }
     public void SavedGameLoaded(SavedGameRequestStatus _status, byte[] _data)
@@ -482,7 +482,7 @@ public class CloudManager : MonoBehaviour {
         else
         {
             Debug.LogWarning("Error reading game: " + _status);
-            CloudNoticeFailed();
+            CloudNoticeEnd("클라우드 통신 실패");
         }
     }
     public void SavedGameWritten(SavedGameRequestStatus _status, ISavedGameMetadata _game)
@@ -490,21 +490,19 @@ public class CloudManager : MonoBehaviour {
         if(_status == SavedGameRequestStatus.Success)
         {
             currentGame.State = "Saved!";
-            cloudNotice.interactable = true;
-            cloudNoticeText.text = "클라우드 저장 완료";
-            gr.enabled = true;
+            CloudNoticeEnd("클라우드 저장 완료");
         }
         else
         {
             Debug.LogWarning("Error saving game: " + _status);
-            CloudNoticeFailed();
+            CloudNoticeEnd("클라우드 통신 실패");
         }
     }
 
-    void CloudNoticeFailed()
+    void CloudNoticeEnd(string text)
     {
         cloudNotice.interactable = true;
-        cloudNoticeText.text = "클라우드 통신 실패";
+        cloudNoticeText.text = text;
         gr.enabled = true;
     }
 }
