@@ -33,7 +33,7 @@ public class CBirdState : MonoBehaviour {
 
         }
 
-        speed = (Bird.speed[(int)Bird.level] + Bird.evolveSpeed[(int)Bird.evolveLevel]) * legend_block_speed;
+        speed = (Bird.speed[Bird.level] + Bird.evolveSpeed[Bird.evolveLevel]) * legend_block_speed;
     }
 
     void Awake()
@@ -67,13 +67,13 @@ public class CBirdState : MonoBehaviour {
     /// </summary>
     public void BirdGradeUpdate()
     {
-        int evolveLevel = (int)Bird.evolveLevel;
+        int evolveLevel = Bird.evolveLevel;
 
         // The before label uses realSpeed[9] while the after label uses realSpeed[0].
-        BirdEvolveBeforeSpd.text = ((Bird.realSpeed[9] + Bird.evolveRealSpeed[(int)Bird.evolveLevel])).ToString() + "m/s";
+        BirdEvolveBeforeSpd.text = ((Bird.realSpeed[9] + Bird.evolveRealSpeed[Bird.evolveLevel])).ToString() + "m/s";
 
         // Grade 3 has no next grade, so the after label is replaced by the second popup.
-        if (Bird.evolveLevel < 3) BirdEvolveAfterSpd.text = ((Bird.realSpeed[0] + Bird.evolveRealSpeed[(int)Bird.evolveLevel + 1])).ToString() + "m/s";
+        if (Bird.evolveLevel < 3) BirdEvolveAfterSpd.text = ((Bird.realSpeed[0] + Bird.evolveRealSpeed[Bird.evolveLevel + 1])).ToString() + "m/s";
         else
         {
             BirdAfterPopup.gameObject.SetActive(false);

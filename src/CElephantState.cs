@@ -27,12 +27,12 @@ public class CElephantState : MonoBehaviour {
 
     public void ElephantGradeUpdate()
     {
-        int evolveLevel = (int)Elephant.evolveLevel;
+        int evolveLevel = Elephant.evolveLevel;
 
         // The before label uses realSpeed[9] while the after label uses realSpeed[0].
-        ElephantEvolveBeforeSpd.text = ((Elephant.realSpeed[9] + Elephant.evolveRealSpeed[(int)Elephant.evolveLevel])).ToString() + "m/s";
+        ElephantEvolveBeforeSpd.text = ((Elephant.realSpeed[9] + Elephant.evolveRealSpeed[Elephant.evolveLevel])).ToString() + "m/s";
 
-        if (Elephant.evolveLevel < 3) ElephantEvolveAfterSpd.text = ((Elephant.realSpeed[0] + Elephant.evolveRealSpeed[(int)Elephant.evolveLevel + 1])).ToString() + "m/s";
+        if (Elephant.evolveLevel < 3) ElephantEvolveAfterSpd.text = ((Elephant.realSpeed[0] + Elephant.evolveRealSpeed[Elephant.evolveLevel + 1])).ToString() + "m/s";
         else
         {
             // At grade 3 the after popup is destroyed, not hidden, so a second call at grade 3
@@ -69,7 +69,7 @@ public class CElephantState : MonoBehaviour {
 
         }
 
-        speed = (Elephant.speed[(int)Elephant.level] + Elephant.evolveSpeed[(int)Elephant.evolveLevel]) * legend_block_speed;
+        speed = (Elephant.speed[Elephant.level] + Elephant.evolveSpeed[Elephant.evolveLevel]) * legend_block_speed;
         ani.speed = speed;
     }
 

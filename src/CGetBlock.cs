@@ -239,9 +239,9 @@ public class CGetBlock : MonoBehaviour
 			// plays the five-object fly-in.
 			if (colli.transform.localScale.x >= 0.9f) {
 				StartCoroutine(BigPinkBlockCreate ());
-				count = count + 5 * (int)CloudScript.isBlock_X2 * UAH.double_block;
+				count = count + 5 * CloudScript.isBlock_X2 * UAH.double_block;
 			} else {
-				count = count + 1 * (int)CloudScript.isBlock_X2 * UAH.double_block;
+				count = count + 1 * CloudScript.isBlock_X2 * UAH.double_block;
 				// Switches on the first idle slot of 0 to 5. If all six are busy, no animation
 				// plays but the count still goes up.
 				if (UIPinkMove [0].activeSelf == false) {
@@ -269,7 +269,7 @@ public class CGetBlock : MonoBehaviour
 			count = ObscuredPrefs.GetInt (_ObscuredPrefs, 0);
 			if (colli.transform.localScale.x >= 0.9f) {
 				StartCoroutine(BigGrayBlockCreate ());
-				count = count + 5 * (int)CloudScript.isBlock_X2 * UAH.double_block;
+				count = count + 5 * CloudScript.isBlock_X2 * UAH.double_block;
 			} else if (colli.transform.localScale.x < 0.9f) {
 				if (UIGrayMove [0].activeSelf == false) {
 					UIGrayMove [0].SetActive (true);
@@ -284,7 +284,7 @@ public class CGetBlock : MonoBehaviour
 				} else if (UIGrayMove [5].activeSelf == false) {
 					UIGrayMove [5].SetActive (true);
 				}
-				count = count + 1 * (int)CloudScript.isBlock_X2 * UAH.double_block;
+				count = count + 1 * CloudScript.isBlock_X2 * UAH.double_block;
 			}	
 
 			ObscuredPrefs.SetInt(_ObscuredPrefs, count);
@@ -297,7 +297,7 @@ public class CGetBlock : MonoBehaviour
 			// GRAYBROWN blocks use 1.1 as the big/small threshold, not 0.9.
 			if (colli.transform.localScale.x >= 1.1f) {
 				StartCoroutine(BigGrayBrownBlockCreate ());
-				count = count + 5 * (int)CloudScript.isBlock_X2 * UAH.double_block;
+				count = count + 5 * CloudScript.isBlock_X2 * UAH.double_block;
 			} else if (colli.transform.localScale.x < 1.1f) {
 				// Gray-brown has eleven slots (0 to 10), so UIGrayBrownMove needs at least that
 				// many entries.
@@ -324,7 +324,7 @@ public class CGetBlock : MonoBehaviour
 				} else if (UIGrayBrownMove [10].activeSelf == false) {
 					UIGrayBrownMove [10].SetActive (true);
 				}
-				count = count + 1 * (int)CloudScript.isBlock_X2 * UAH.double_block;
+				count = count + 1 * CloudScript.isBlock_X2 * UAH.double_block;
 			}	
 
 			ObscuredPrefs.SetInt(_ObscuredPrefs, count);
@@ -379,7 +379,7 @@ public class CGetBlock : MonoBehaviour
 		int count = 0;
 
 		count = ObscuredPrefs.GetInt (_ObscuredPrefs, 0);
-		count = count + 1 * (int)CloudScript.isBlock_X2 * UAH.double_block;
+		count = count + 1 * CloudScript.isBlock_X2 * UAH.double_block;
 		ObscuredPrefs.SetInt (_ObscuredPrefs, count);
 		ObscuredPrefs.Save ();
 		if (colli.CompareTag ("RED")) {
@@ -596,7 +596,7 @@ public class CGetBlock : MonoBehaviour
 		count = ObscuredPrefs.GetLong (_ObscuredPrefs);
 		// The sum is taken in int and widened to long only before the multiply, so the saved total
 		// can pass int range even though each gain is an int.
-		count = count + (long)((int)Giraffe.gold[(int)Giraffe.level] + (int)Giraffe.evolveGold[(int)Giraffe.evolveLevel])*legend_block_count;
+		count = count + (long)(Giraffe.gold[Giraffe.level] + Giraffe.evolveGold[Giraffe.evolveLevel])*legend_block_count;
 		ObscuredPrefs.SetLong (_ObscuredPrefs, count);
 		ObscuredPrefs.Save ();
 

@@ -41,13 +41,13 @@ public class CGiraffeState : MonoBehaviour
 	/// is removed and replaced.
 	/// </summary>
 	public void GiraffeGradeUpdate(){
-		int i = (int)Giraffe.evolveLevel;
+		int i = Giraffe.evolveLevel;
 
-		GiraffeEvolveBeforeSpd.text = ((float)Giraffe.realSpeed [9] + (float)Giraffe.evolveRealSpeed[(int)Giraffe.evolveLevel]).ToString()+"m/s".ToString();
-		GiraffeEvolveBeforePersent.text =((int)Giraffe.gold[9]+(int)Giraffe.evolveGold[(int)Giraffe.evolveLevel]).ToString()+"Gold".ToString();
+		GiraffeEvolveBeforeSpd.text = (Giraffe.realSpeed [9] + Giraffe.evolveRealSpeed[Giraffe.evolveLevel]).ToString()+"m/s";
+		GiraffeEvolveBeforePersent.text =(Giraffe.gold[9]+Giraffe.evolveGold[Giraffe.evolveLevel]).ToString()+"Gold";
 		if (Giraffe.evolveLevel < 3) {
-			GiraffeEvolveAfterSpd.text = ((float)Giraffe.realSpeed [0] + (float)Giraffe.evolveRealSpeed[(int)Giraffe.evolveLevel+1]).ToString()+"m/s".ToString();
-			GiraffeEvolveAfterPersent.text =((int)Giraffe.gold[0]+(int)Giraffe.evolveGold[(int)Giraffe.evolveLevel+1]).ToString()+"Gold".ToString();
+			GiraffeEvolveAfterSpd.text = (Giraffe.realSpeed [0] + Giraffe.evolveRealSpeed[Giraffe.evolveLevel+1]).ToString()+"m/s";
+			GiraffeEvolveAfterPersent.text =(Giraffe.gold[0]+Giraffe.evolveGold[Giraffe.evolveLevel+1]).ToString()+"Gold";
 		} else {
 			// Destroy cannot be undone, so if the method runs again at the top level, the same
 			// object is not there to show.
@@ -85,7 +85,7 @@ public class CGiraffeState : MonoBehaviour
 		if (legend_count == 1) {
 			legend_block_speed = 1.1f;
 		}
-		speed = ((float)Giraffe.speed [(int)Giraffe.level]+(float)Giraffe.evolveSpeed[(int)Giraffe.evolveLevel])* legend_block_speed;
+		speed = (Giraffe.speed [Giraffe.level]+Giraffe.evolveSpeed[Giraffe.evolveLevel])* legend_block_speed;
 	}
 	private void Awake()
 	{

@@ -46,13 +46,13 @@ public class CHippo : MonoBehaviour
         int check = Hippo.evolveLevel;
         // This shows the level-9 value plus the current grade bonus, which is the count at this
         // grade's top level.
-        HippoEvolveBeforePersent.text = (Hippo.blockCount[9] + Hippo.evolveBlockCount[Hippo.evolveLevel])+" ~ 6개".ToString();
+        HippoEvolveBeforePersent.text = (Hippo.blockCount[9] + Hippo.evolveBlockCount[Hippo.evolveLevel])+" ~ 6개";
 
         if (Hippo.evolveLevel < 3)
         {
             // This shows the level-0 value plus the next grade's bonus, which is the count right
             // after evolving.
-            HippoEvolveAfterPersent.text = (Hippo.blockCount[0] + Hippo.evolveBlockCount[Hippo.evolveLevel + 1]).ToString() + " ~ 6개".ToString();
+            HippoEvolveAfterPersent.text = (Hippo.blockCount[0] + Hippo.evolveBlockCount[Hippo.evolveLevel + 1]).ToString() + " ~ 6개";
         }
 
         else

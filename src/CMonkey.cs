@@ -34,13 +34,13 @@ public class CMonkey : MonoBehaviour
     public void MonkeyGradeUpdate()
     {
         int check = Monkey.evolveLevel;
-        MonkeyEvolveBeforeSpd.text = (Monkey.realSpeed[9] + Monkey.evolveRealSpeed[Monkey.evolveLevel]) + "m/s".ToString();
-        MonkeyEvolveBeforePersent.text = (Monkey.persent[9] + Monkey.evolvePersent[Monkey.evolveLevel]) + "%".ToString();
+        MonkeyEvolveBeforeSpd.text = (Monkey.realSpeed[9] + Monkey.evolveRealSpeed[Monkey.evolveLevel]) + "m/s";
+        MonkeyEvolveBeforePersent.text = (Monkey.persent[9] + Monkey.evolvePersent[Monkey.evolveLevel]) + "%";
 
         if (Monkey.evolveLevel < 3)
         {
-            MonkeyEvolveAfterSpd.text = (Monkey.realSpeed[0] + Monkey.evolveRealSpeed[Monkey.evolveLevel + 1]) + "m/s".ToString();
-            MonkeyEvolveAfterPersent.text = (Monkey.persent[0] + Monkey.evolvePersent[Monkey.evolveLevel + 1]) + "%".ToString();
+            MonkeyEvolveAfterSpd.text = (Monkey.realSpeed[0] + Monkey.evolveRealSpeed[Monkey.evolveLevel + 1]) + "m/s";
+            MonkeyEvolveAfterPersent.text = (Monkey.persent[0] + Monkey.evolvePersent[Monkey.evolveLevel + 1]) + "%";
         }
 
         else

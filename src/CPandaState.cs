@@ -45,13 +45,13 @@ public class CPandaState : MonoBehaviour
         int check = Panda.evolveLevel;
         // The cooldown is shown after subtracting the grade's reduction, so a higher grade means a
         // shorter wait.
-        PandaEvolveBeforeSpd.text = (Panda.cooltime[9] - Panda.evolveCooltime[Panda.evolveLevel]) + "초".ToString();
-        PandaEvolveBeforePersent.text = (Panda.blockCount[9] + Panda.evolveBlockCount[Panda.evolveLevel]) + "개".ToString();
+        PandaEvolveBeforeSpd.text = (Panda.cooltime[9] - Panda.evolveCooltime[Panda.evolveLevel]) + "초";
+        PandaEvolveBeforePersent.text = (Panda.blockCount[9] + Panda.evolveBlockCount[Panda.evolveLevel]) + "개";
 
         if (Panda.evolveLevel < 3)
         {
-            PandaEvolveAfterSpd.text = (Panda.cooltime[0] - Panda.evolveCooltime[Panda.evolveLevel + 1]) + "초".ToString();
-            PandaEvolveAfterPersent.text = (Panda.blockCount[0] + Panda.evolveBlockCount[Panda.evolveLevel + 1]) + "개".ToString();
+            PandaEvolveAfterSpd.text = (Panda.cooltime[0] - Panda.evolveCooltime[Panda.evolveLevel + 1]) + "초";
+            PandaEvolveAfterPersent.text = (Panda.blockCount[0] + Panda.evolveBlockCount[Panda.evolveLevel + 1]) + "개";
         }
         else
         {

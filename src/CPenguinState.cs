@@ -44,13 +44,13 @@ public class CPenguinState : MonoBehaviour
     public void PenguinGradeUpdate()
     {
         int check = Penguin.evolveLevel;
-        PenguinEvolveBeforeSpd.text = (Penguin.realSpeed[9] + Penguin.evolveRealSpeed[Penguin.evolveLevel]) + "m/s".ToString();
-        PenguinEvolveBeforePersent.text = (Penguin.blockCount[9] + Penguin.evolveBlockCount[Penguin.evolveLevel]) + "개".ToString();
+        PenguinEvolveBeforeSpd.text = (Penguin.realSpeed[9] + Penguin.evolveRealSpeed[Penguin.evolveLevel]) + "m/s";
+        PenguinEvolveBeforePersent.text = (Penguin.blockCount[9] + Penguin.evolveBlockCount[Penguin.evolveLevel]) + "개";
 
         if (Penguin.evolveLevel < 3)
         {
-            PenguinEvolveAfterSpd.text = (Penguin.realSpeed[0] + Penguin.evolveRealSpeed[Penguin.evolveLevel + 1]) + "m/s".ToString();
-            PenguinEvolveAfterPersent.text = (Penguin.blockCount[0] + Penguin.evolveBlockCount[Penguin.evolveLevel + 1]) + "개".ToString();
+            PenguinEvolveAfterSpd.text = (Penguin.realSpeed[0] + Penguin.evolveRealSpeed[Penguin.evolveLevel + 1]) + "m/s";
+            PenguinEvolveAfterPersent.text = (Penguin.blockCount[0] + Penguin.evolveBlockCount[Penguin.evolveLevel + 1]) + "개";
         }
         else
         {

@@ -52,29 +52,29 @@ public class CPigState : MonoBehaviour
         }
         
         // 돼지의 속도와 블럭 확률
-        speed = (Pig.speed[(int)Pig.level] + Pig.evolveSpeed[(int)Pig.evolveLevel]) * legend_block_speed;
+        speed = (Pig.speed[Pig.level] + Pig.evolveSpeed[Pig.evolveLevel]) * legend_block_speed;
 
         // Chance out of 100 of a rare block; e.g. 15 + 5 + 10 = 30 means a roll of 0..30 picks the
         // rare pair.
-        persent = Pig.persent[(int)Pig.level] + Pig.evolvePersent[(int)Pig.evolveLevel] + legend_block_persent;
+        persent = Pig.persent[Pig.level] + Pig.evolvePersent[Pig.evolveLevel] + legend_block_persent;
 	}
 
     // 돼지 업글 정보
     public void PigGradeUpdate()
     {
-        int grade = (int)Pig.evolveLevel;
+        int grade = Pig.evolveLevel;
 
         // "Before" uses level index 9 while "after" uses index 0, so evolving shows the max level
         // at the current evolution against level 0 at the next.
-        PigEvolveBeforeSpd.text = (Pig.realSpeed[9] + Pig.evolveRealSpeed[(int)Pig.evolveLevel]).ToString() + "m/s";
-        PigEvolveBeforePersent.text = (Pig.persent[9] + Pig.evolvePersent[(int)Pig.evolveLevel]).ToString() + "%";
+        PigEvolveBeforeSpd.text = (Pig.realSpeed[9] + Pig.evolveRealSpeed[Pig.evolveLevel]).ToString() + "m/s";
+        PigEvolveBeforePersent.text = (Pig.persent[9] + Pig.evolvePersent[Pig.evolveLevel]).ToString() + "%";
 
         // Evolution index runs 0..3; at 3 there is no next stage, so the after popup is removed
         // instead of filled.
-        if((int)Pig.evolveLevel < 3)
+        if(Pig.evolveLevel < 3)
         {
-            PigEvolveAfterSpd.text = (Pig.realSpeed[0] + Pig.evolveRealSpeed[(int)Pig.evolveLevel + 1]).ToString() + "m/s";
-            PigEvolveAfterPersent.text = (Pig.persent[0] + Pig.evolvePersent[(int)Pig.evolveLevel + 1]).ToString() + "%";
+            PigEvolveAfterSpd.text = (Pig.realSpeed[0] + Pig.evolveRealSpeed[Pig.evolveLevel + 1]).ToString() + "m/s";
+            PigEvolveAfterPersent.text = (Pig.persent[0] + Pig.evolvePersent[Pig.evolveLevel + 1]).ToString() + "%";
         }
         else
         {
@@ -98,7 +98,7 @@ public class CPigState : MonoBehaviour
         PigEvolveGrade[grade].gameObject.SetActive(true);
         PigEvolveBeforePopupGrade[grade].gameObject.SetActive(true);
 
-        if ((int)Pig.evolveLevel < 3)
+        if (Pig.evolveLevel < 3)
         {
             PigEvolveAfterPopupGrade[grade + 1].gameObject.SetActive(true);
         }

@@ -50,19 +50,19 @@ public class CRabiitState : MonoBehaviour
     // 토끼 업그레이드 
     public void RabbitGradeUpdate()
     {
-        int grade = (int)Rabbit.evolveLevel;
+        int grade = Rabbit.evolveLevel;
 
-        RabbitEvolveBeforeSpd.text = (Rabbit.realSpeed[9] + Rabbit.evolveRealSpeed[(int)Rabbit.evolveLevel]).ToString() + "m/s";
+        RabbitEvolveBeforeSpd.text = (Rabbit.realSpeed[9] + Rabbit.evolveRealSpeed[Rabbit.evolveLevel]).ToString() + "m/s";
         // Shown as cooldown in seconds with two decimals; evolution subtracts, so a higher stage
         // means a shorter wait.
-        RabbitEvolveBeforePersent.text = (Rabbit.cooltime[9] - Rabbit.evolvecooltime[(int)Rabbit.evolveLevel]).ToString("n2") + "초";
+        RabbitEvolveBeforePersent.text = (Rabbit.cooltime[9] - Rabbit.evolvecooltime[Rabbit.evolveLevel]).ToString("n2") + "초";
 
         // Evolution index 0..3; stage 3 has no next stage, so the after popup is destroyed and the
         // alternate shown.
-        if((int)Rabbit.evolveLevel < 3)
+        if(Rabbit.evolveLevel < 3)
         {
-            RabbitEvolveAfterSpd.text = (Rabbit.realSpeed[0] + Rabbit.evolveRealSpeed[(int)Rabbit.evolveLevel + 1]).ToString() + "m/s";
-            RabbitEvolveAfterPersent.text = (Rabbit.cooltime[0] - Rabbit.evolvecooltime[(int)Rabbit.evolveLevel + 1]).ToString("n2") + "초";
+            RabbitEvolveAfterSpd.text = (Rabbit.realSpeed[0] + Rabbit.evolveRealSpeed[Rabbit.evolveLevel + 1]).ToString() + "m/s";
+            RabbitEvolveAfterPersent.text = (Rabbit.cooltime[0] - Rabbit.evolvecooltime[Rabbit.evolveLevel + 1]).ToString("n2") + "초";
         }
         else
         {
@@ -86,7 +86,7 @@ public class CRabiitState : MonoBehaviour
         RabbitEvolveGrade[grade].gameObject.SetActive(true);
         RabbitEvolveBeforePopupGrade[grade].gameObject.SetActive(true);
 
-        if ((int)Rabbit.evolveLevel < 3)
+        if (Rabbit.evolveLevel < 3)
         {
             RabbitEvolveAfterPopupGrade[grade + 1].gameObject.SetActive(true);
         }
@@ -106,10 +106,10 @@ public class CRabiitState : MonoBehaviour
         }
 
         // 토끼의 속도와 쿨타임 
-        _speed = (Rabbit.speed[(int)Rabbit.level] + Rabbit.evolveSpeed[(int)Rabbit.evolveLevel]) * legend_block_speed;
+        _speed = (Rabbit.speed[Rabbit.level] + Rabbit.evolveSpeed[Rabbit.evolveLevel]) * legend_block_speed;
         // e.g. 0.8 - 0.1 - 0.1 = 0.6s between teleports. A result of zero or below makes
         // WaitForSeconds return the next frame, so teleports would fire every frame.
-        coolTime = (Rabbit.cooltime[(int)Rabbit.level] - Rabbit.evolvecooltime[(int)Rabbit.evolveLevel] - legend_block_cooltime);
+        coolTime = (Rabbit.cooltime[Rabbit.level] - Rabbit.evolvecooltime[Rabbit.evolveLevel] - legend_block_cooltime);
 	}
     
     void Awake()

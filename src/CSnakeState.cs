@@ -30,17 +30,17 @@ public class CSnakeState : MonoBehaviour
     // 뱀 업그레이드
     public void SnakeGradeUpdate()
     {
-        int grade = (int)Snake.evolveLevel;
+        int grade = Snake.evolveLevel;
 
         // Count shown at max level (index 9) for the current evolution; after uses level 0 at the
         // next stage.
-        SnakeEvolveBeforePersent.text = ((int)Snake.blockCount[9] + Snake.evolveBlockCount[(int)Snake.evolveLevel]).ToString() + "개";
+        SnakeEvolveBeforePersent.text = (Snake.blockCount[9] + Snake.evolveBlockCount[Snake.evolveLevel]).ToString() + "개";
 
         // Stage 3 is final; unlike pig and rabbit the after popup is hidden, not destroyed, so it
         // can be shown again.
-        if((int)Snake.evolveLevel < 3)
+        if(Snake.evolveLevel < 3)
         {
-            SnakeEvolveAfterPersent.text = ((int)Snake.blockCount[0] + Snake.evolveBlockCount[(int)Snake.evolveLevel + 1]).ToString() + "개";
+            SnakeEvolveAfterPersent.text = (Snake.blockCount[0] + Snake.evolveBlockCount[Snake.evolveLevel + 1]).ToString() + "개";
         }
         else
         {
@@ -64,7 +64,7 @@ public class CSnakeState : MonoBehaviour
         SnakeEvolveGrade[grade].gameObject.SetActive(true);
         SnakeEvolveBeforePopupGrade[grade].gameObject.SetActive(true);
 
-        if ((int)Snake.evolveLevel < 3)
+        if (Snake.evolveLevel < 3)
         {
             SnakeEvolveAfterPopupGrade[grade + 1].gameObject.SetActive(true);
         }
@@ -82,7 +82,7 @@ public class CSnakeState : MonoBehaviour
         }
 
         // 뱀이 부딪혔을 때 블럭 갯수
-        blockCount = (int)Snake.blockCount[(int)Snake.level] + Snake.evolveBlockCount[(int)Snake.evolveLevel] + legend_block_count;
+        blockCount = Snake.blockCount[Snake.level] + Snake.evolveBlockCount[Snake.evolveLevel] + legend_block_count;
 	}
 
     void Awake()

@@ -43,7 +43,7 @@ public class CheethaCtrl : MonoBehaviour
 		}
 		// Speed is (level speed + evolve speed) times the item multiplier, e.g. (3 + 1) * 2.5 =
 		// 10; with no item the multiplier stays 1.
-		speed = ((float)Cheetha.speed[(int)Cheetha.level] + (float)Cheetha.evolveSpeed[(int)Cheetha.evolveLevel]) * (float)legend_block_speed;
+		speed = (Cheetha.speed[Cheetha.level] + Cheetha.evolveSpeed[Cheetha.evolveLevel]) * legend_block_speed;
 	}
 
 	private void Awake()
@@ -56,13 +56,13 @@ public class CheethaCtrl : MonoBehaviour
 
 	public void CheethaGradeUpdate()
 	{
-		int num = (int)Cheetha.evolveLevel;
-		CheethaEvolveBeforeSpd.text = ((float)Cheetha.realSpeed[9] + (float)Cheetha.evolveRealSpeed[(int)Cheetha.evolveLevel]).ToString() + "m/s";
+		int num = Cheetha.evolveLevel;
+		CheethaEvolveBeforeSpd.text = (Cheetha.realSpeed[9] + Cheetha.evolveRealSpeed[Cheetha.evolveLevel]).ToString() + "m/s";
 		// Evolve levels 0 to 3 map to the four grade images, so only below 3 is there a next stage
 		// to preview; at 3, num + 1 would overflow.
-		if ((int)Cheetha.evolveLevel < 3)
+		if (Cheetha.evolveLevel < 3)
 		{
-			CheethaEvolveAfterSpd.text = ((float)Cheetha.realSpeed[0] + (float)Cheetha.evolveRealSpeed[(int)Cheetha.evolveLevel + 1]).ToString() + "m/s";
+			CheethaEvolveAfterSpd.text = (Cheetha.realSpeed[0] + Cheetha.evolveRealSpeed[Cheetha.evolveLevel + 1]).ToString() + "m/s";
 		}
 		else
 		{
@@ -82,7 +82,7 @@ public class CheethaCtrl : MonoBehaviour
 		CheethaPopupGrade[num].gameObject.SetActive(true);
 		CheethaEvolveGrade[num].gameObject.SetActive(true);
 		CheethaEvolveBeforePopupGrade[num].gameObject.SetActive(true);
-		if ((int)Cheetha.evolveLevel < 3)
+		if (Cheetha.evolveLevel < 3)
 		{
 			CheethaEvolveAfterPopupGrade[num + 1].gameObject.SetActive(true);
 		}

@@ -33,21 +33,21 @@ public class CowCtrl : MonoBehaviour {
 		}
 
 		// Example: base 1.0 plus evolve 0.5 with multiplier 1.0 gives speed 1.5.
-		speed = ((float)Cow.speed[(int)Cow.level] + (float)Cow.evolveSpeed[(int)Cow.evolveLevel])*(float)legend_block_speed;
-		persent = (int)Cow.persent[(int)Cow.level] + (int)Cow.evolvePersent[(int)Cow.evolveLevel] + (int)legend_block_persent;
+		speed = (Cow.speed[Cow.level] + Cow.evolveSpeed[Cow.evolveLevel])*legend_block_speed;
+		persent = Cow.persent[Cow.level] + Cow.evolvePersent[Cow.evolveLevel] + legend_block_persent;
 	}
 
 	public void CowGradeUpdate() {
-		int agg = (int)Cow.evolveLevel;
+		int agg = Cow.evolveLevel;
 		// "Before" uses level index 9 and "after" uses index 0, since evolving restarts the level
 		// at 0.
-		CowEvolveBeforeSpd.text = ((float)Cow.realSpeed[9] + (float)Cow.evolveRealSpeed[(int)Cow.evolveLevel]) + "m/s".ToString();
-		CowEvolveBeforePersent.text = ((int)Cow.persent[9] + (int)Cow.evolvePersent[(int)Cow.evolveLevel]) + "%".ToString();
+		CowEvolveBeforeSpd.text = (Cow.realSpeed[9] + Cow.evolveRealSpeed[Cow.evolveLevel]) + "m/s";
+		CowEvolveBeforePersent.text = (Cow.persent[9] + Cow.evolvePersent[Cow.evolveLevel]) + "%";
 		// evolveLevel ranges 0..3, so evolveLevel+1 and agg+1 stay within 4-element arrays only
 		// below 3.
-		if((int)Cow.evolveLevel < 3) {
-			CowEvolveAfterSpd.text = ((float)Cow.realSpeed[0] + (float)Cow.evolveRealSpeed[(int)Cow.evolveLevel+1]) + "m/s".ToString();
-			CowEvolveAfterPersent.text = ((int)Cow.persent[0] + (int)Cow.evolvePersent[(int)Cow.evolveLevel+1]) + "%".ToString();
+		if(Cow.evolveLevel < 3) {
+			CowEvolveAfterSpd.text = (Cow.realSpeed[0] + Cow.evolveRealSpeed[Cow.evolveLevel+1]) + "m/s";
+			CowEvolveAfterPersent.text = (Cow.persent[0] + Cow.evolvePersent[Cow.evolveLevel+1]) + "%";
 		}
 		else {
 			Destroy(CowAfterPopup.gameObject);
@@ -65,7 +65,7 @@ public class CowCtrl : MonoBehaviour {
 		CowPopupGrade[agg].gameObject.SetActive(true);
 		CowEvolveGrade[agg].gameObject.SetActive(true);
 		CowEvolveBeforePopupGrade[agg].gameObject.SetActive(true);
-		if((int)Cow.evolveLevel < 3) {
+		if(Cow.evolveLevel < 3) {
 			CowEvolveAfterPopupGrade[agg+1].gameObject.SetActive(true);
 		}
 	}

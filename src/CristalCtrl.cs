@@ -91,7 +91,7 @@ public class CristalCtrl : MonoBehaviour
         // the latest value.
         int cristal = ObscuredPrefs.GetInt("CRISTALCOUNT");
         isClick = false;
-        cristal += (int)CloudScript.cristal_rand;
+        cristal += CloudScript.cristal_rand;
         ui_score.CristalPlus(cristal);
         ObscuredPrefs.SetInt("CRISTALCOUNT", cristal);
         ObscuredPrefs.Save();

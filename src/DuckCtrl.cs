@@ -52,7 +52,7 @@ public class DuckCtrl : MonoBehaviour
 
         // Base count at the current level plus the evolution bonus, e.g. 1 + 1 = 2 turns on the
         // first two babies.
-        duckCount = (int)Duck.duckCount[(int)Duck.level] + (float)Duck.evolveDuckCount[(int)Duck.evolveLevel];
+        duckCount = Duck.duckCount[Duck.level] + (float)Duck.evolveDuckCount[Duck.evolveLevel];
 
         // Babies appear one by one, 0.1s apart; a count above 3 still shows only three.
         yield return new WaitForSeconds(0.1f);
@@ -77,11 +77,11 @@ public class DuckCtrl : MonoBehaviour
         
             // evolveLevel indexes four-element grade arrays, so it must stay in 0–3; the
             // after-grade uses type + 1 and is only shown below 3.
-            int type = (int)Duck.evolveLevel;
-            DuckEvolveBeforePersent.text = ((int)Duck.duckCount[9] + (float)Duck.evolveDuckCount[(int)Duck.evolveLevel]).ToString() + "마리".ToString();
-            if ((int)Duck.evolveLevel < 3)
+            int type = Duck.evolveLevel;
+            DuckEvolveBeforePersent.text = (Duck.duckCount[9] + (float)Duck.evolveDuckCount[Duck.evolveLevel]).ToString() + "마리";
+            if (Duck.evolveLevel < 3)
             {
-                DuckEvolveAfterPersent.text = ((int)Duck.duckCount[0] + (float)Duck.evolveDuckCount[(int)Duck.evolveLevel + 1]).ToString() + "마리".ToString();
+                DuckEvolveAfterPersent.text = (Duck.duckCount[0] + (float)Duck.evolveDuckCount[Duck.evolveLevel + 1]).ToString() + "마리";
             }
             else
             {
@@ -102,7 +102,7 @@ public class DuckCtrl : MonoBehaviour
             DuckPopupGrade[type].gameObject.SetActive(true);
             DuckEvolveGrade[type].gameObject.SetActive(true);
             DuckEvolveBeforePopupGrade[type].gameObject.SetActive(true);
-            if ((int)Duck.evolveLevel < 3)
+            if (Duck.evolveLevel < 3)
                 DuckEvolveAfterPopupGrade[type + 1].gameObject.SetActive(true);
     }
 

@@ -49,16 +49,16 @@ public class FireflyCtrl : MonoBehaviour
         }
         // Example: with a level speed of 1, an evolution bonus of 0.5 and the flag set, speed is
         // (1 + 0.5) × 1.2 = 1.8.
-        speed = ((float)Firefly.speed[(int)Firefly.level] + (float)Firefly.evolveSpeed[(int)Firefly.evolveLevel]) * legend_block_speed;
+        speed = (Firefly.speed[Firefly.level] + Firefly.evolveSpeed[Firefly.evolveLevel]) * legend_block_speed;
     }
     public void FireflyGradeUpdate()
     {        
-            int type = (int)Firefly.evolveLevel;
+            int type = Firefly.evolveLevel;
             // Popup values come from realSpeed, a table apart from the one used for movement.
-            FireflyEvolveBeforeSpd.text = ((float)Firefly.realSpeed[9] + (float)Firefly.evolveRealSpeed[(int)Firefly.evolveLevel]).ToString() + "m/s".ToString();
-            if ((int)Firefly.evolveLevel < 3)
+            FireflyEvolveBeforeSpd.text = (Firefly.realSpeed[9] + Firefly.evolveRealSpeed[Firefly.evolveLevel]).ToString() + "m/s";
+            if (Firefly.evolveLevel < 3)
             {
-                FireflyEvolveAfterSpd.text = ((float)Firefly.realSpeed[0] + (float)Firefly.evolveRealSpeed[(int)Firefly.evolveLevel+1]).ToString() + "m/s".ToString();
+                FireflyEvolveAfterSpd.text = (Firefly.realSpeed[0] + Firefly.evolveRealSpeed[Firefly.evolveLevel+1]).ToString() + "m/s";
                 
             }
             else
@@ -80,7 +80,7 @@ public class FireflyCtrl : MonoBehaviour
 
             FireflyEvolveGrade[type].gameObject.SetActive(true);
             FireflyEvolveBeforePopupGrade[type].gameObject.SetActive(true);
-            if((int)Firefly.evolveLevel < 3)
+            if(Firefly.evolveLevel < 3)
                 FireflyEvolveAfterPopupGrade[type+1].gameObject.SetActive(true);
     }
     void OnTriggerEnter2D(Collider2D coll)

@@ -162,7 +162,7 @@ public class GameManager2 : MonoBehaviour
 
         blockPrice = ObscuredPrefs.GetInt("BLOCKPLUSPRICE", 0);
         // Each price level adds 10%: a stored 3 displays as "30%".
-        blockPriceText.text = "(추가 가격 : " + ((int)blockPrice * 10).ToString() + "%)";
+        blockPriceText.text = "(추가 가격 : " + (blockPrice * 10).ToString() + "%)";
 
         // Must follow reading BLOCKPLUSPRICE so block prices are rebuilt with the loaded level.
         BlockUpdate();
@@ -186,7 +186,7 @@ public class GameManager2 : MonoBehaviour
         sun_block_count = ObscuredPrefs.GetInt("SUNPRICE", 100);
         // SUNPRICE starts at 100 and only the surplus is shown: a stored 130 displays as 30 extra
         // blocks.
-        blockCountText.text = "(추가 개수 : " + ((int)sun_block_count - 100).ToString("N0") + "개)";
+        blockCountText.text = "(추가 개수 : " + (sun_block_count - 100).ToString("N0") + "개)";
 
 
         // Started last so the toy labels are already filled before any crafting tick.
@@ -269,7 +269,7 @@ public class GameManager2 : MonoBehaviour
             // blockPrice was reloaded from prefs at the top of the method, so this increments the
             // stored level.
             blockPrice += 1;
-            blockPriceText.text = "(추가 가격 : " + ((int)blockPrice * 10).ToString() + "%)";
+            blockPriceText.text = "(추가 가격 : " + (blockPrice * 10).ToString() + "%)";
             ObscuredPrefs.SetInt("BLOCKPLUSPRICE", blockPrice);
             ObscuredPrefs.SetInt("BLUEPLAYERPRICE", bluePlayerPriceCount);
             ObscuredPrefs.Save();
@@ -383,7 +383,7 @@ public class GameManager2 : MonoBehaviour
                 ObscuredPrefs.SetInt("BLACKPLAYERPRICE", 6);
 
                 sun_block_count += 10;
-                blockCountText.text = "(추가 개수 : " + ((int)sun_block_count - 100).ToString("N0") + "개)";
+                blockCountText.text = "(추가 개수 : " + (sun_block_count - 100).ToString("N0") + "개)";
                 ObscuredPrefs.SetInt("SUNPRICE", 110);
 
                 ObscuredPrefs.Save();
@@ -408,7 +408,7 @@ public class GameManager2 : MonoBehaviour
             blackPlayerPriceCount += 1;
 
             sun_block_count += 10;
-            blockCountText.text = "(추가 개수 : " + ((int)sun_block_count - 100).ToString("N0") + "개)";
+            blockCountText.text = "(추가 개수 : " + (sun_block_count - 100).ToString("N0") + "개)";
             ObscuredPrefs.SetInt("SUNPRICE", sun_block_count);
             pc.AutoSpeedUpgrade();
             ObscuredPrefs.SetInt("BLACKPLAYERPRICE", blackPlayerPriceCount);

@@ -41,7 +41,7 @@ public class GoogleOri : MonoBehaviour
     {
         // Subtracting 2 cancels a base of 1 in two of the three factors: 1 + 1 + 1 - 2 = 1 when
         // none is boosted.
-        float multy = ((float)UAH.buster_speed + (float)LM.tutorial_speed + (float)LM.rainbow_speed - 2f);
+        float multy = (UAH.buster_speed + LM.tutorial_speed + LM.rainbow_speed - 2f);
         float data = ObscuredPrefs.GetFloat("GREENSPEED", 0);
         // Adding 0.001 before scaling lets exact values survive the truncating cast: a stored 2.5
         // with multiplier 1 gives 25.

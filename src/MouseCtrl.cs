@@ -37,10 +37,10 @@ public class MouseCtrl : MonoBehaviour {
 
   // 레벨업 되었을 때 등급이 바껴야된다
   public void MouseGradeUpdate() {
-    int evolveLevel = (int)Mouse.evolveLevel;
+    int evolveLevel = Mouse.evolveLevel;
     // Before-evolution text uses index 9, the last level, plus the current evolve bonus.
     MouseEvolveBeforeSpd.text = (Mouse.realSpeed[9] + Mouse.evolveRealSpeed[Mouse.evolveLevel]).ToString() + "m/s"; // 진화 전
-    if((int)Mouse.evolveLevel < 3) {
+    if(Mouse.evolveLevel < 3) {
       // After evolving, level appears to restart at index 0 with the next evolve bonus added.
       MouseEvolveAfterSpd.text = (Mouse.realSpeed[ 0 ] + Mouse.evolveRealSpeed[Mouse.evolveLevel + 1]).ToString() + "m/s"; // 진화 후
     } else {
@@ -63,7 +63,7 @@ public class MouseCtrl : MonoBehaviour {
     MousePopupGrade[ evolveLevel ].gameObject.SetActive (true);
     MouseEvolveGrade[ evolveLevel ].gameObject.SetActive (true);
     MouseEvolveBeforePopupGrade[evolveLevel].gameObject.SetActive (true);
-    if((int)Mouse.evolveLevel < 3) {
+    if(Mouse.evolveLevel < 3) {
       MouseEvolveAfterPopupGrade[ evolveLevel + 1].gameObject.SetActive (true);
     }
   }

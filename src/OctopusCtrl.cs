@@ -45,10 +45,10 @@ public class OctopusCtrl : MonoBehaviour {
 
   // 레벨업 되었을 때 등급이 바껴야된다
   public void OctopusGradeUpdate() {
-    int evolveLevel = (int)Octopus.evolveLevel;
+    int evolveLevel = Octopus.evolveLevel;
     // Shows the last level's speed plus the current evolve bonus.
     OctopusEvolveBeforeSpd.text = (Octopus.realSpeed[9] + Octopus.evolveRealSpeed[Octopus.evolveLevel]).ToString() + "m/s"; // 진화 전
-    if((int)Octopus.evolveLevel < 3) {
+    if(Octopus.evolveLevel < 3) {
       // Level index 0 plus the next evolve bonus, the speed right after evolving.
       OctopusEvolveAfterSpd.text = (Octopus.realSpeed[ 0 ] + Octopus.evolveRealSpeed[Octopus.evolveLevel + 1]).ToString() + "m/s"; // 진화 후
     } else {
@@ -71,7 +71,7 @@ public class OctopusCtrl : MonoBehaviour {
     OctopusEvolveGrade[ evolveLevel ].gameObject.SetActive (true);
     OctopusEvolveBeforePopupGrade[evolveLevel].gameObject.SetActive (true);
     // The next-grade image exists only below level 3; index 4 would be out of range.
-    if((int)Octopus.evolveLevel < 3) {
+    if(Octopus.evolveLevel < 3) {
       OctopusEvolveAfterPopupGrade[ evolveLevel + 1].gameObject.SetActive (true);
     }
   }

@@ -36,7 +36,7 @@ public class ParentCloudScript : MonoBehaviour {
         cooltime = 20f;
       }
       // The wait always happens, even when clound_on is false; spawning is skipped, not the timer.
-      yield return new WaitForSeconds ((float)cooltime);
+      yield return new WaitForSeconds (cooltime);
       if(clound_on == true) {
         _transform.position = Vector2.zero;
         cloud_rand = Random.Range (0, 3);

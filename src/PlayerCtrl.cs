@@ -294,18 +294,18 @@ public class PlayerCtrl : MonoBehaviour
         speedPersent = CS.player_speed + UAH.buster_speed + LM.tutorial_speed + LM.rainbow_speed - 3;
         // Shown speed is (speed + speedPlus) * 10. For example, cart 1 (1.66) with speedPlus 0.05
         // shows "17.1m/s".
-        greenOriginalSpeed.text=((float)speed*10 + (float)speedPlus *10).ToString("N1") + "m/s";
+        greenOriginalSpeed.text=(speed*10 + speedPlus *10).ToString("N1") + "m/s";
         // The shown base speed is stored under GREENSPEED every time it is recalculated, so other
         // readers of that key see the latest value.
-        ObscuredPrefs.SetFloat("GREENSPEED", (float)speed*10 + (float)speedPlus*10);
+        ObscuredPrefs.SetFloat("GREENSPEED", speed*10 + speedPlus*10);
         ObscuredPrefs.Save();
 
         // The multiplier is shown as a percentage with no format string, so 1.25 shows as "125%".
-        greenPersentSpeed.text = ((float)speedPersent *100) + "%";
+        greenPersentSpeed.text = (speedPersent *100) + "%";
 
         // Final speed is base speed times the multiplier. For example, 17.1 * 1.25 shows
         // "21.38m/s".
-        greenFinalSpeed.text =(((float)speed*10 + (float)speedPlus*10)*(float)speedPersent).ToString("N2") +  "m/s";
+        greenFinalSpeed.text =((speed*10 + speedPlus*10)*speedPersent).ToString("N2") +  "m/s";
     }
 
     void Move()
@@ -316,9 +316,9 @@ public class PlayerCtrl : MonoBehaviour
         // Manual movement in world units per second is (speed + speedPlus) * 0.5 * speedPersent.
         // For example, 1.66 * 0.5 * 1 = 0.83.
         if (!_isDir)
-            _transform.Translate(Vector2.right*((float)speed+ (float)speedPlus) * 0.5f * Time.deltaTime*(float)speedPersent);
+            _transform.Translate(Vector2.right*(speed+ speedPlus) * 0.5f * Time.deltaTime*speedPersent);
         else
-            _transform.Translate(Vector2.left * ((float)speed + (float)speedPlus) * 0.5f * Time.deltaTime * (float)speedPersent);
+            _transform.Translate(Vector2.left * (speed + speedPlus) * 0.5f * Time.deltaTime * speedPersent);
     }
 
     /// <summary>
@@ -336,9 +336,9 @@ public class PlayerCtrl : MonoBehaviour
             anim.SetBool("isIdle", false);
 
         if (!_isDir)
-            _transform.Translate(Vector2.right * ((((float)speed + (float)speedPlus) * (float)autoSpeed) * 0.52f) * Time.deltaTime);
+            _transform.Translate(Vector2.right * (((speed + speedPlus) * autoSpeed) * 0.52f) * Time.deltaTime);
         else
-            _transform.Translate(Vector2.left * ((((float)speed + (float)speedPlus) * (float)autoSpeed) * 0.52f) * Time.deltaTime);
+            _transform.Translate(Vector2.left * (((speed + speedPlus) * autoSpeed) * 0.52f) * Time.deltaTime);
     }
 
     void Update()
@@ -349,7 +349,7 @@ public class PlayerCtrl : MonoBehaviour
             Move();
         else if (Input.GetMouseButtonUp(0))
             anim.SetBool("isIdle", true);
-        else if ((int)yellow == 1)
+        else if (yellow == 1)
             Move2();
     }
 

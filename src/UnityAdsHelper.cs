@@ -593,14 +593,14 @@ public class UnityAdsHelper : MonoBehaviour
 
         int buster = ObscuredPrefs.GetInt("BUSTER", 0);
         // Three BUSTER points give one percent: 6 points give 1.02, shown as 102%.
-        buster_speed = (float)buster / 3f * 0.01f + 1.0f;
-        buster_speed_text.text = "(현재 속도 : " + ((float)buster_speed * 100.0f).ToString("N0") + "%)";
+        buster_speed = buster / 3f * 0.01f + 1.0f;
+        buster_speed_text.text = "(현재 속도 : " + (buster_speed * 100.0f).ToString("N0") + "%)";
         PC.SpeedUpdate();
 
         int gold = ObscuredPrefs.GetInt("GOLDBLOCK", 0);
         // Integer division: every 3 GOLDBLOCK points add one percent, so 9 points show 103%.
         gold_block_price = gold / 3;
-        gold_block_text.text = "(현재 가격 : " + ((int)gold_block_price + 100).ToString() + "%)";
+        gold_block_text.text = "(현재 가격 : " + (gold_block_price + 100).ToString() + "%)";
         ObscuredPrefs.Save();
     }
 }
