@@ -191,92 +191,92 @@ public class BlockSell : MonoBehaviour
     /// </summary>
     public void NextBlock(int num)
     {
-        int count = ObscuredPrefs.GetInt("BLOCKSELLCOLOR", 0);
+        int color = ObscuredPrefs.GetInt("BLOCKSELLCOLOR", 0);
 
-        count += num;
+        color += num;
 
         // The wrap assumes num moves at most one step. A larger jump past the end lands on 15 or
         // 0, not on the wrapped position.
-        if (count <= -1)
+        if (color <= -1)
         {
-            count = 15;
+            color = 15;
         }
 
-        if (count >= 16)
+        if (color >= 16)
         {
-            count = 0;
+            color = 0;
         }
 
         // Index 0 is set in a separate if, not in the else-if chain below, but the result is the
         // same: each index gets its own sprite.
-        if (count == 0)
+        if (color == 0)
         {
             block_img.sprite = block_color[0];
         }
 
-        if (count == 15)
+        if (color == 15)
         {
             block_img.sprite = block_color[15];
         }
-        else if (count == 1)
+        else if (color == 1)
         {
             block_img.sprite = block_color[1];
         }
-        else if (count == 2)
+        else if (color == 2)
         {
             block_img.sprite = block_color[2];
         }
-        else if (count == 3)
+        else if (color == 3)
         {
             block_img.sprite = block_color[3];
         }
-        else if (count == 4)
+        else if (color == 4)
         {
             block_img.sprite = block_color[4];
         }
-        else if (count == 5)
+        else if (color == 5)
         {
             block_img.sprite = block_color[5];
         }
-        else if (count == 6)
+        else if (color == 6)
         {
             block_img.sprite = block_color[6];
         }
-        else if (count == 7)
+        else if (color == 7)
         {
             block_img.sprite = block_color[7];
         }
-        else if (count == 8)
+        else if (color == 8)
         {
             block_img.sprite = block_color[8];
         }
-        else if (count == 9)
+        else if (color == 9)
         {
             block_img.sprite = block_color[9];
         }
-        else if (count == 10)
+        else if (color == 10)
         {
             block_img.sprite = block_color[10];
         }
-        else if (count == 11)
+        else if (color == 11)
         {
             block_img.sprite = block_color[11];
         }
-        else if (count == 12)
+        else if (color == 12)
         {
             block_img.sprite = block_color[12];
         }
-        else if (count == 13)
+        else if (color == 13)
         {
             block_img.sprite = block_color[13];
         }
-        else if (count == 14)
+        else if (color == 14)
         {
             block_img.sprite = block_color[14];
         }
 
         // Saved right away, so the chosen color is still selected in the next session.
-        ObscuredPrefs.SetInt("BLOCKSELLCOLOR", count);
+        ObscuredPrefs.SetInt("BLOCKSELLCOLOR", color);
         ObscuredPrefs.Save();
     }
 
@@ -288,7 +288,7 @@ public class BlockSell : MonoBehaviour
     /// </summary>
     public void DozenChange()
     {
-        int num = ObscuredPrefs.GetInt("BLOCKSELLCOLOR", 0);
+        int color = ObscuredPrefs.GetInt("BLOCKSELLCOLOR", 0);
 
         if (change_text.text == string.Empty)
         {
@@ -310,82 +310,82 @@ public class BlockSell : MonoBehaviour
             }
             else
             {
-                if (num == 0)
+                if (color == 0)
                 {
                     BlockDozenSells(pinkBlockPrice, "PINKCOUNT", pinkBlockText, 0, block_sell_count);
                 }
 
-                else if (num == 1)
+                else if (color == 1)
                 {
                     BlockDozenSells(grayBlockPrice, "GRAYCOUNT", grayBlockText, 1, block_sell_count);
                 }
 
-                else if (num == 2)
+                else if (color == 2)
                 {
                     BlockDozenSells(navyBlockPrice, "NAVYCOUNT", navyBlockText, 2, block_sell_count);
                 }
 
-                else if (num == 3)
+                else if (color == 3)
                 {
                     BlockDozenSells(redBlockPrice, "REDCOUNT", redBlockText, 3, block_sell_count);
                 }
 
-                else if (num == 4)
+                else if (color == 4)
                 {
                     BlockDozenSells(brownBlockPrice, "BROWNCOUNT", brownBlockText, 4, block_sell_count);
                 }
 
-                else if (num == 5)
+                else if (color == 5)
                 {
                     BlockDozenSells(greenBlockPrice, "GREENCOUNT", greenBlockText, 5, block_sell_count);
                 }
 
-                else if (num == 6)
+                else if (color == 6)
                 {
                     BlockDozenSells(yellowBlockPrice, "YELLOWCOUNT", yellowBlockText, 6, block_sell_count);
                 }
 
-                else if (num == 7)
+                else if (color == 7)
                 {
                     BlockDozenSells(blueBlockPrice, "BLUECOUNT", BlueBlockText, 7, block_sell_count);
                 }
 
-                else if (num == 8)
+                else if (color == 8)
                 {
                     BlockDozenSells(purpleBlockPrice, "PURPLECOUNT", PurpleText, 8, block_sell_count);
                 }
 
-                else if (num == 9)
+                else if (color == 9)
                 {
                     BlockDozenSells(whiteBlockPrice, "WHITECOUNT", WhiteText, 9, block_sell_count);
                 }
 
-                else if (num == 10)
+                else if (color == 10)
                 {
                     BlockDozenSells(brownYellowBlockPrice, "BROWNYELLOWCOUNT", BrownYellowText, 10, block_sell_count);
                 }
 
-                else if (num == 11)
+                else if (color == 11)
                 {
                     BlockDozenSells(redOrangeBlockPrice, "REDORANGECOUNT", RedOrangeText, 11, block_sell_count);
                 }
 
-                else if (num == 12)
+                else if (color == 12)
                 {
                     BlockDozenSells(whiteYellowBlockPrice, "WHITEYELLOWCOUNT", WhiteYellowText, 12, block_sell_count);
                 }
 
-                else if (num == 13)
+                else if (color == 13)
                 {
                     BlockDozenSells(pinkGrayBlockPrice, "PINKGRAYCOUNT", PinkGrayText, 13, block_sell_count);
                 }
 
-                else if (num == 14)
+                else if (color == 14)
                 {
                     BlockDozenSells(greenRedBlockPrice, "GREENREDCOUNT", GreenRedText, 14, block_sell_count);
                 }
 
-                else if (num == 15)
+                else if (color == 15)
                 {
                     BlockDozenSells(grayBrownBlockPrice, "GRAYBROWNCOUNT", GrayBrownText, 15, block_sell_count);
                 }

@@ -24,10 +24,10 @@ public class CBirdState : MonoBehaviour {
     /// </summary>
     public static void BirdUpdate()
     {
-        int hatlevel = ObscuredPrefs.GetInt("LEGENDBLOCKBIRD", 0);
+        int legend_block = ObscuredPrefs.GetInt("LEGENDBLOCKBIRD", 0);
         // The multiplier is only ever raised, never set back to 1, so it stays doubled for the
         // session once the item is owned.
-        if (hatlevel == 1)
+        if (legend_block == 1)
         {
             legend_block_speed = 2f;
 

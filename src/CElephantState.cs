@@ -61,8 +61,8 @@ public class CElephantState : MonoBehaviour {
 
     public static void ElephantUpdate()
     {
-        int hatlevel = ObscuredPrefs.GetInt("LEGENDBLOCKELEPHANT", 0);
-        if (hatlevel == 1)
+        int legend_block = ObscuredPrefs.GetInt("LEGENDBLOCKELEPHANT", 0);
+        if (legend_block == 1)
         {
             // Never reset to 1 once raised.
             legend_block_speed = 1.3f;

@@ -63,14 +63,14 @@ public class CGetBlock : MonoBehaviour
 		int green_count = ObscuredPrefs.GetInt("GREENCOUNT");
 		scoreUI.GreenBlockPlus (green_count);
 		//노랑
-		int yello_count = ObscuredPrefs.GetInt("YELLOWCOUNT");
-		scoreUI.YellowBlockPlus (yello_count);
+		int yellow_count = ObscuredPrefs.GetInt("YELLOWCOUNT");
+		scoreUI.YellowBlockPlus (yellow_count);
 		//파랑
 		int blue_count = ObscuredPrefs.GetInt("BLUECOUNT");
 		scoreUI.BlueBlockPlus (blue_count);
 		//수정
-		int cristl_count = ObscuredPrefs.GetInt("CRISTALCOUNT");
-		scoreUI.CristalPlus (cristl_count);
+		int cristal_count = ObscuredPrefs.GetInt("CRISTALCOUNT");
+		scoreUI.CristalPlus (cristal_count);
 		//코인
 		long coin_count = ObscuredPrefs.GetLong("COINCOUNT");
 		scoreUI.CoinPlus (coin_count);
@@ -87,8 +87,8 @@ public class CGetBlock : MonoBehaviour
 		int red_orange_count = ObscuredPrefs.GetInt("REDORANGECOUNT");
 		scoreUI.RedOrangePlus (red_orange_count);
 		//화이트 옐로우
-		int white_yello_count = ObscuredPrefs.GetInt("WHITEYELLOWCOUNT");
-		scoreUI.WhiteYellowPlus (white_yello_count);
+		int white_yellow_count = ObscuredPrefs.GetInt("WHITEYELLOWCOUNT");
+		scoreUI.WhiteYellowPlus (white_yellow_count);
 		//핑크 그레이
 		int pink_gray_count = ObscuredPrefs.GetInt("PINKGRAYCOUNT");
 		scoreUI.PinkGrayPlus (pink_gray_count);

@@ -41,7 +41,7 @@ public class CGiraffeState : MonoBehaviour
 	/// is removed and replaced.
 	/// </summary>
 	public void GiraffeGradeUpdate(){
-		int i = Giraffe.evolveLevel;
+		int grade = Giraffe.evolveLevel;
 
 		GiraffeEvolveBeforeSpd.text = (Giraffe.realSpeed [9] + Giraffe.evolveRealSpeed[Giraffe.evolveLevel]).ToString()+"m/s";
 		GiraffeEvolveBeforePersent.text =(Giraffe.gold[9]+Giraffe.evolveGold[Giraffe.evolveLevel]).ToString()+"Gold";
@@ -66,14 +66,14 @@ public class CGiraffeState : MonoBehaviour
 			GiraffeEvolveBeforePopupGrade [j].gameObject.SetActive (false);
 			GiraffeEvolveAfterPopupGrade [j].gameObject.SetActive (false);
 		}
-		GiraffeGrade [i].gameObject.SetActive (true);
-		GiraffePopupGrade [i].gameObject.SetActive (true);
+		GiraffeGrade [grade].gameObject.SetActive (true);
+		GiraffePopupGrade [grade].gameObject.SetActive (true);
 
-		GiraffeEvolveGrade [i].gameObject.SetActive (true);
-		GiraffeEvolveBeforePopupGrade [i].gameObject.SetActive (true);
+		GiraffeEvolveGrade [grade].gameObject.SetActive (true);
+		GiraffeEvolveBeforePopupGrade [grade].gameObject.SetActive (true);
 
 		if (Giraffe.evolveLevel < 3) {
-			GiraffeEvolveAfterPopupGrade [(i + 1)].gameObject.SetActive (true);
+			GiraffeEvolveAfterPopupGrade [(grade + 1)].gameObject.SetActive (true);
 		}
 	}
 	/// <summary>

@@ -43,7 +43,7 @@ public class CHippo : MonoBehaviour
 
     public void HippoGradeUpdate()
     {
-        int check = Hippo.evolveLevel;
+        int grade = Hippo.evolveLevel;
         // This shows the level-9 value plus the current grade bonus, which is the count at this
         // grade's top level.
         HippoEvolveBeforePersent.text = (Hippo.blockCount[9] + Hippo.evolveBlockCount[Hippo.evolveLevel])+" ~ 6개";
@@ -73,13 +73,13 @@ public class CHippo : MonoBehaviour
             HippoEvolveAfterPopupGrade[i].gameObject.SetActive(false);
         }
 
-        HippoGrade[check].gameObject.SetActive(true);
-        HippoPopupGrade[check].gameObject.SetActive(true);
-        HippoEvolveGrade[check].gameObject.SetActive(true);
-        HippoEvolveBeforePopupGrade[check].gameObject.SetActive(true);
+        HippoGrade[grade].gameObject.SetActive(true);
+        HippoPopupGrade[grade].gameObject.SetActive(true);
+        HippoEvolveGrade[grade].gameObject.SetActive(true);
+        HippoEvolveBeforePopupGrade[grade].gameObject.SetActive(true);
 
         if (Hippo.evolveLevel < 3)
-            HippoEvolveAfterPopupGrade[check + 1].gameObject.SetActive(true);
+            HippoEvolveAfterPopupGrade[grade + 1].gameObject.SetActive(true);
     }
 
     public static void HippoUpdate()

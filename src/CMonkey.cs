@@ -33,7 +33,7 @@ public class CMonkey : MonoBehaviour
 
     public void MonkeyGradeUpdate()
     {
-        int check = Monkey.evolveLevel;
+        int grade = Monkey.evolveLevel;
         MonkeyEvolveBeforeSpd.text = (Monkey.realSpeed[9] + Monkey.evolveRealSpeed[Monkey.evolveLevel]) + "m/s";
         MonkeyEvolveBeforePersent.text = (Monkey.persent[9] + Monkey.evolvePersent[Monkey.evolveLevel]) + "%";
 
@@ -58,13 +58,13 @@ public class CMonkey : MonoBehaviour
             MonkeyEvolveBeforePopupGrade[i].gameObject.SetActive(false);
             MonkeyEvolveAfterPopupGrade[i].gameObject.SetActive(false);
         }
-        MonkeyGrade[check].gameObject.SetActive(true);
-        MonkeyPopupGrade[check].gameObject.SetActive(true);
-        MonkeyEvolveGrade[check].gameObject.SetActive(true);
-        MonkeyEvolveBeforePopupGrade[check].gameObject.SetActive(true);
+        MonkeyGrade[grade].gameObject.SetActive(true);
+        MonkeyPopupGrade[grade].gameObject.SetActive(true);
+        MonkeyEvolveGrade[grade].gameObject.SetActive(true);
+        MonkeyEvolveBeforePopupGrade[grade].gameObject.SetActive(true);
 
         if (Monkey.evolveLevel < 3)
-            MonkeyEvolveAfterPopupGrade[check + 1].gameObject.SetActive(true);
+            MonkeyEvolveAfterPopupGrade[grade + 1].gameObject.SetActive(true);
     }
 
     void Awake()
@@ -127,8 +127,8 @@ public class CMonkey : MonoBehaviour
                 {
                     // This picks block 1 or 2 with equal odds, because the upper bound 3 is
                     // excluded.
-                    int a = Random.Range(1, 3);
-                    _blocks[a].SetActive(true);
+                    int ran = Random.Range(1, 3);
+                    _blocks[ran].SetActive(true);
                 }
                 break;
         }

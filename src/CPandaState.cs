@@ -42,7 +42,7 @@ public class CPandaState : MonoBehaviour
 
     public void PandaGradeUpdate()
     {
-        int check = Panda.evolveLevel;
+        int grade = Panda.evolveLevel;
         // The cooldown is shown after subtracting the grade's reduction, so a higher grade means a
         // shorter wait.
         PandaEvolveBeforeSpd.text = (Panda.cooltime[9] - Panda.evolveCooltime[Panda.evolveLevel]) + "초";
@@ -68,13 +68,13 @@ public class CPandaState : MonoBehaviour
             PandaEvolveAfterPopupGrade[i].gameObject.SetActive(false);
         }
 
-        PandaGrade[check].gameObject.SetActive(true);
-        PandaPopupGrade[check].gameObject.SetActive(true);
-        PandaEvolveGrade[check].gameObject.SetActive(true);
-        PandaEvolveBeforePopupGrade[check].gameObject.SetActive(true);
+        PandaGrade[grade].gameObject.SetActive(true);
+        PandaPopupGrade[grade].gameObject.SetActive(true);
+        PandaEvolveGrade[grade].gameObject.SetActive(true);
+        PandaEvolveBeforePopupGrade[grade].gameObject.SetActive(true);
 
         if (Panda.evolveLevel < 3)
-            PandaEvolveAfterPopupGrade[check + 1].gameObject.SetActive(true);
+            PandaEvolveAfterPopupGrade[grade + 1].gameObject.SetActive(true);
     }
 
     public static void PandaUpdate()

@@ -43,7 +43,7 @@ public class CPenguinState : MonoBehaviour
 
     public void PenguinGradeUpdate()
     {
-        int check = Penguin.evolveLevel;
+        int grade = Penguin.evolveLevel;
         PenguinEvolveBeforeSpd.text = (Penguin.realSpeed[9] + Penguin.evolveRealSpeed[Penguin.evolveLevel]) + "m/s";
         PenguinEvolveBeforePersent.text = (Penguin.blockCount[9] + Penguin.evolveBlockCount[Penguin.evolveLevel]) + "개";
 
@@ -67,13 +67,13 @@ public class CPenguinState : MonoBehaviour
             PenguinEvolveAfterPopupGrade[i].gameObject.SetActive(false);
         }
 
-        PenguinGrade[check].gameObject.SetActive(true);
-        PenguinPopupGrade[check].gameObject.SetActive(true);
-        PenguinEvolveGrade[check].gameObject.SetActive(true);
-        PenguinEvolveBeforePopupGrade[check].gameObject.SetActive(true);
+        PenguinGrade[grade].gameObject.SetActive(true);
+        PenguinPopupGrade[grade].gameObject.SetActive(true);
+        PenguinEvolveGrade[grade].gameObject.SetActive(true);
+        PenguinEvolveBeforePopupGrade[grade].gameObject.SetActive(true);
 
         if (Penguin.evolveLevel < 3)
-            PenguinEvolveAfterPopupGrade[check + 1].gameObject.SetActive(true);
+            PenguinEvolveAfterPopupGrade[grade + 1].gameObject.SetActive(true);
     }
 
     void Awake()

@@ -130,11 +130,11 @@ public class CPigState : MonoBehaviour
                 // ran is 0 or 1 (upper bound exclusive); _blocks needs 4 entries, 0-1 normal and
                 // 2-3 rare.
                 var ran = UnityEngine.Random.Range(0, 2);
-                int num = UnityEngine.Random.Range(0, 101);
+                int spawn = UnityEngine.Random.Range(0, 101);
                 
                 // Range(0, 101) includes 100, so a persent of 20 gives 21 rare outcomes out of
                 // 101.
-                if(num > persent)
+                if(spawn > persent)
                 {
                     _blocks[ran].SetActive(true);
                 }

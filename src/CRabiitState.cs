@@ -126,10 +126,10 @@ public class CRabiitState : MonoBehaviour
 
     void Start()
     {
-        StartCoroutine(Telpo());
+        StartCoroutine(Teleport());
     }
 
-    IEnumerator Telpo()
+    IEnumerator Teleport()
     {
         for(;;)
         {
@@ -149,15 +149,15 @@ public class CRabiitState : MonoBehaviour
             else 
                 _transform.DOMoveX(transform.position.x - 1f, 0.1f, true);
 
-            // Started by name, so it must match the RemoveTelpo method name exactly.
-            StartCoroutine("RemoveTelpo");
+            // Started by name, so it must match the RemoveTeleport method name exactly.
+            StartCoroutine("RemoveTeleport");
         }
 
         
     }
 
     // 잔상 제거 
-    IEnumerator RemoveTelpo()
+    IEnumerator RemoveTeleport()
     {
         // Waits about as long as the 0.1s jump before fading the afterimages out over 1 to 1.2s.
         yield return new WaitForSeconds(0.09f);

@@ -66,10 +66,10 @@ public class Catoon : MonoBehaviour
 
     public void n_3_Scene()
     {
-        int tuto = ObscuredPrefs.GetInt("INTRO", 0);
+        int intro = ObscuredPrefs.GetInt("INTRO", 0);
         // The first finish records INTRO=1 and goes to LoadingScene; later plays go straight to
         // ToyFactory.
-        if(tuto == 0)
+        if(intro == 0)
         {
             ObscuredPrefs.SetInt("INTRO", 1);
             // Saved right away so the flag is kept even if the app quits during the scene load.

@@ -56,10 +56,10 @@ public class CheethaCtrl : MonoBehaviour
 
 	public void CheethaGradeUpdate()
 	{
-		int num = Cheetha.evolveLevel;
+		int grade = Cheetha.evolveLevel;
 		CheethaEvolveBeforeSpd.text = (Cheetha.realSpeed[9] + Cheetha.evolveRealSpeed[Cheetha.evolveLevel]).ToString() + "m/s";
 		// Evolve levels 0 to 3 map to the four grade images, so only below 3 is there a next stage
-		// to preview; at 3, num + 1 would overflow.
+		// to preview; at 3, grade + 1 would overflow.
 		if (Cheetha.evolveLevel < 3)
 		{
 			CheethaEvolveAfterSpd.text = (Cheetha.realSpeed[0] + Cheetha.evolveRealSpeed[Cheetha.evolveLevel + 1]).ToString() + "m/s";
@@ -78,13 +78,13 @@ public class CheethaCtrl : MonoBehaviour
 			CheethaEvolveBeforePopupGrade[i].gameObject.SetActive(false);
 			CheethaEvolveAfterPopupGrade[i].gameObject.SetActive(false);
 		}
-		CheethaGrade[num].gameObject.SetActive(true);
-		CheethaPopupGrade[num].gameObject.SetActive(true);
-		CheethaEvolveGrade[num].gameObject.SetActive(true);
-		CheethaEvolveBeforePopupGrade[num].gameObject.SetActive(true);
+		CheethaGrade[grade].gameObject.SetActive(true);
+		CheethaPopupGrade[grade].gameObject.SetActive(true);
+		CheethaEvolveGrade[grade].gameObject.SetActive(true);
+		CheethaEvolveBeforePopupGrade[grade].gameObject.SetActive(true);
 		if (Cheetha.evolveLevel < 3)
 		{
-			CheethaEvolveAfterPopupGrade[num + 1].gameObject.SetActive(true);
+			CheethaEvolveAfterPopupGrade[grade + 1].gameObject.SetActive(true);
 		}
 	}
 

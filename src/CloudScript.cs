@@ -53,9 +53,9 @@ public class CloudScript : MonoBehaviour {
 	/// Only shows the persisted tap count; the unlock flag is set in OnCloudDown.
 	/// </summary>
 	public void LegendBlockCloudGet() {
-		ObscuredInt imsi = ObscuredPrefs.GetInt("CLOUDCOUNT", 0);
+		ObscuredInt cloud_count = ObscuredPrefs.GetInt("CLOUDCOUNT", 0);
 		cloud_count_text.gameObject.SetActive(true);
-		cloud_count_text.text = "구름 50번 클릭 (" + imsi + " /50)";
+		cloud_count_text.text = "구름 50번 클릭 (" + cloud_count + " /50)";
 		
 		ObscuredInt legendblockcloud = ObscuredPrefs.GetInt("LEGENDBLOCKCLOUD", 0);
 		if(legendblockcloud == 1) {
@@ -72,14 +72,14 @@ public class CloudScript : MonoBehaviour {
 		if(!isClick) {
 			// The count is saved before the effect runs, so a tap counts even if the app closes
 			// mid-effect.
-			ObscuredInt imsi = ObscuredPrefs.GetInt("CLOUDCOUNT", 0);
-			imsi++;
-			ObscuredPrefs.SetInt("CLOUDCOUNT", imsi);
+			ObscuredInt cloud_count = ObscuredPrefs.GetInt("CLOUDCOUNT", 0);
+			cloud_count++;
+			ObscuredPrefs.SetInt("CLOUDCOUNT", cloud_count);
 			ObscuredPrefs.Save();
-			cloud_count_text.text = "구름 50번 클릭 (" + imsi + " /50)";
+			cloud_count_text.text = "구름 50번 클릭 (" + cloud_count + " /50)";
 			// Exact equality makes the unlock fire once; the count keeps growing past 50 and never
 			// matches again.
-			if(imsi == 50) {
+			if(cloud_count == 50) {
 				ObscuredPrefs.SetInt("LEGENDBLOCKCLOUD", 1);
 				ObscuredPrefs.Save();
 				LM.LegendBlockUpdate();

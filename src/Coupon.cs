@@ -30,19 +30,19 @@ public class Coupon : MonoBehaviour {
 	public void CouponUse(string coupon, int count) {
 		// Each code's own text is its pref key; 0 means not yet redeemed, and it is set to 1 on
 		// use.
-		ObscuredInt imsi = ObscuredPrefs.GetInt(coupon, 0);
-		if(imsi == 0) {
+		ObscuredInt used = ObscuredPrefs.GetInt(coupon, 0);
+		if(used == 0) {
 			coupon_result_popup.gameObject.SetActive(true);
 			coupon_popup.gameObject.SetActive(true);
 			reward_text.text = count.ToString("");
 			ObscuredPrefs.SetInt(coupon, 1);
 			// Gems are added to the stored total and saved before the UI refresh, so a crash
 			// cannot grant them twice.
-			ObscuredInt imsi2 = ObscuredPrefs.GetInt("CRISTALCOUNT");
-			imsi2 += count;
-			ObscuredPrefs.SetInt("CRISTALCOUNT", imsi2);
+			ObscuredInt cristal = ObscuredPrefs.GetInt("CRISTALCOUNT");
+			cristal += count;
+			ObscuredPrefs.SetInt("CRISTALCOUNT", cristal);
 			ObscuredPrefs.Save();
-			us.CristalPlus(imsi2);	// UIScore
+			us.CristalPlus(cristal);	// UIScore
 		}
 		else CouponImi();
 	}

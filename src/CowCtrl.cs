@@ -27,8 +27,8 @@ public class CowCtrl : MonoBehaviour {
 	/// the session.
 	/// </summary>
 	public static void CowUpdate() {
-		ObscuredInt imsi = ObscuredPrefs.GetInt("LEGENDBLOCKCOW", 0);
-		if(imsi == 1) {
+		ObscuredInt legend_block = ObscuredPrefs.GetInt("LEGENDBLOCKCOW", 0);
+		if(legend_block == 1) {
 			legend_block_persent = 10;
 		}
 
@@ -38,12 +38,12 @@ public class CowCtrl : MonoBehaviour {
 	}
 
 	public void CowGradeUpdate() {
-		int agg = Cow.evolveLevel;
+		int grade = Cow.evolveLevel;
 		// "Before" uses level index 9 and "after" uses index 0, since evolving restarts the level
 		// at 0.
 		CowEvolveBeforeSpd.text = (Cow.realSpeed[9] + Cow.evolveRealSpeed[Cow.evolveLevel]) + "m/s";
 		CowEvolveBeforePersent.text = (Cow.persent[9] + Cow.evolvePersent[Cow.evolveLevel]) + "%";
-		// evolveLevel ranges 0..3, so evolveLevel+1 and agg+1 stay within 4-element arrays only
+		// evolveLevel ranges 0..3, so evolveLevel+1 and grade+1 stay within 4-element arrays only
 		// below 3.
 		if(Cow.evolveLevel < 3) {
 			CowEvolveAfterSpd.text = (Cow.realSpeed[0] + Cow.evolveRealSpeed[Cow.evolveLevel+1]) + "m/s";
@@ -61,12 +61,12 @@ public class CowCtrl : MonoBehaviour {
 			CowEvolveBeforePopupGrade[i].gameObject.SetActive(false);
 			CowEvolveAfterPopupGrade[i].gameObject.SetActive(false);
 		}
-		CowGrade[agg].gameObject.SetActive(true);
-		CowPopupGrade[agg].gameObject.SetActive(true);
-		CowEvolveGrade[agg].gameObject.SetActive(true);
-		CowEvolveBeforePopupGrade[agg].gameObject.SetActive(true);
+		CowGrade[grade].gameObject.SetActive(true);
+		CowPopupGrade[grade].gameObject.SetActive(true);
+		CowEvolveGrade[grade].gameObject.SetActive(true);
+		CowEvolveBeforePopupGrade[grade].gameObject.SetActive(true);
 		if(Cow.evolveLevel < 3) {
-			CowEvolveAfterPopupGrade[agg+1].gameObject.SetActive(true);
+			CowEvolveAfterPopupGrade[grade+1].gameObject.SetActive(true);
 		}
 	}
 

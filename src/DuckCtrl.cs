@@ -76,8 +76,8 @@ public class DuckCtrl : MonoBehaviour
     {
         
             // evolveLevel indexes four-element grade arrays, so it must stay in 0–3; the
-            // after-grade uses type + 1 and is only shown below 3.
-            int type = Duck.evolveLevel;
+            // after-grade uses grade + 1 and is only shown below 3.
+            int grade = Duck.evolveLevel;
             DuckEvolveBeforePersent.text = (Duck.duckCount[9] + (float)Duck.evolveDuckCount[Duck.evolveLevel]).ToString() + "마리";
             if (Duck.evolveLevel < 3)
             {
@@ -98,12 +98,12 @@ public class DuckCtrl : MonoBehaviour
             }
             // Every grade image is hidden first so exactly one per row is active after an
             // evolution.
-            DuckGrade[type].gameObject.SetActive(true);
-            DuckPopupGrade[type].gameObject.SetActive(true);
-            DuckEvolveGrade[type].gameObject.SetActive(true);
-            DuckEvolveBeforePopupGrade[type].gameObject.SetActive(true);
+            DuckGrade[grade].gameObject.SetActive(true);
+            DuckPopupGrade[grade].gameObject.SetActive(true);
+            DuckEvolveGrade[grade].gameObject.SetActive(true);
+            DuckEvolveBeforePopupGrade[grade].gameObject.SetActive(true);
             if (Duck.evolveLevel < 3)
-                DuckEvolveAfterPopupGrade[type + 1].gameObject.SetActive(true);
+                DuckEvolveAfterPopupGrade[grade + 1].gameObject.SetActive(true);
     }
 
     void Awake()

@@ -53,7 +53,7 @@ public class FireflyCtrl : MonoBehaviour
     }
     public void FireflyGradeUpdate()
     {        
-            int type = Firefly.evolveLevel;
+            int grade = Firefly.evolveLevel;
             // Popup values come from realSpeed, a table apart from the one used for movement.
             FireflyEvolveBeforeSpd.text = (Firefly.realSpeed[9] + Firefly.evolveRealSpeed[Firefly.evolveLevel]).ToString() + "m/s";
             if (Firefly.evolveLevel < 3)
@@ -75,13 +75,13 @@ public class FireflyCtrl : MonoBehaviour
                 FireflyEvolveBeforePopupGrade[i].gameObject.SetActive(false);
                 FireflyEvolveAfterPopupGrade[i].gameObject.SetActive(false);
             }
-            FireflyGrade[type].gameObject.SetActive(true);
-            FireflyPopupGrade[type].gameObject.SetActive(true);
+            FireflyGrade[grade].gameObject.SetActive(true);
+            FireflyPopupGrade[grade].gameObject.SetActive(true);
 
-            FireflyEvolveGrade[type].gameObject.SetActive(true);
-            FireflyEvolveBeforePopupGrade[type].gameObject.SetActive(true);
+            FireflyEvolveGrade[grade].gameObject.SetActive(true);
+            FireflyEvolveBeforePopupGrade[grade].gameObject.SetActive(true);
             if(Firefly.evolveLevel < 3)
-                FireflyEvolveAfterPopupGrade[type+1].gameObject.SetActive(true);
+                FireflyEvolveAfterPopupGrade[grade+1].gameObject.SetActive(true);
     }
     void OnTriggerEnter2D(Collider2D coll)
     {

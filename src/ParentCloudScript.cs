@@ -24,10 +24,10 @@ public class ParentCloudScript : MonoBehaviour {
   }
 
   void Start () {
-    StartCoroutine ( CrateCloud () );
+    StartCoroutine ( CreateCloud () );
   }
 
-  IEnumerator CrateCloud() {
+  IEnumerator CreateCloud() {
     while(true) {
       // The flag is read each cycle, so buying the upgrade cuts the wait to 20 s without a
       // restart.

@@ -67,8 +67,8 @@ public class UnityAdsHelper : MonoBehaviour
     public Image busterPos;
     public Image GoldPos;
 
-    private float ciristalminutes;
-    private float ciristalsecond;
+    private float cristalminutes;
+    private float cristalsecond;
     private float coinminutes;
     private float coinsecond;
 
@@ -149,9 +149,9 @@ public class UnityAdsHelper : MonoBehaviour
                 ObscuredPrefs.SetInt("CRISTALADSTIME", (int)cristal_ads_time);
                 ObscuredPrefs.Save();
 
-                ciristalminutes = Mathf.FloorToInt(cristal_ads_time / 60F);
-                ciristalsecond = cristal_ads_time % 60;
-                cristal_ads_text.text = string.Format("{0:00}:{1:00}", ciristalminutes, ciristalsecond);
+                cristalminutes = Mathf.FloorToInt(cristal_ads_time / 60F);
+                cristalsecond = cristal_ads_time % 60;
+                cristal_ads_text.text = string.Format("{0:00}:{1:00}", cristalminutes, cristalsecond);
 
                 // Both timers end at zero, and the saved flag is cleared so the next start does not
                 // resume them.
