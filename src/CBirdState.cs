@@ -122,13 +122,13 @@ public class CBirdState : MonoBehaviour {
 
                 // Range(0, 2) returns 0 or 1, so one of two block pairs shows each visit. Blocks
                 // already active stay on.
-                int i = Random.Range(0, 2);
-                if (i == 0)
+                int ran = Random.Range(0, 2);
+                if (ran == 0)
                 {
                     _blocks[0].SetActive(true);
                     _blocks[1].SetActive(true);
                 }
-                else if (i == 1)
+                else if (ran == 1)
                 {
                     _blocks[2].SetActive(true);
                     _blocks[3].SetActive(true);

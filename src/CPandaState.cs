@@ -22,7 +22,7 @@ public class CPandaState : MonoBehaviour
     /// <summary>
     /// This is the wait in seconds between batches of blocks.
     /// </summary>
-    public static float colltime = 3.3f;
+    public static float cooltime = 3.3f;
 
     // 바로 블록이 나오는 블록
     public static float blockCount = 1f;
@@ -36,7 +36,7 @@ public class CPandaState : MonoBehaviour
 
     // 블록의 수만큼 이미지를 생성(6마리 까지만)
     public GameObject[] blocks;
-    int[] arr = new int[6];
+    int[] picks = new int[6];
     private int i;
     private int j;
 
@@ -88,9 +88,9 @@ public class CPandaState : MonoBehaviour
             legend_block_count = 1;
         }
 
-        // If the reductions push colltime to 0 or below, WaitForSeconds stops waiting and a batch
+        // If the reductions push cooltime to 0 or below, WaitForSeconds stops waiting and a batch
         // is made every frame.
-        colltime = Panda.cooltime[Panda.level] - Panda.evolveCooltime[Panda.evolveLevel] - legend_block_cooltime;
+        cooltime = Panda.cooltime[Panda.level] - Panda.evolveCooltime[Panda.evolveLevel] - legend_block_cooltime;
         // This value is compared against 2 through 6 in the chain below, so anything above 6 still
         // gives six blocks.
         blockCount = Panda.blockCount[Panda.level] + Panda.evolveBlockCount[Panda.evolveLevel] + legend_block_count;
@@ -111,16 +111,16 @@ public class CPandaState : MonoBehaviour
     {
         while (true)
         {
-            yield return new WaitForSeconds(colltime);
+            yield return new WaitForSeconds(cooltime);
 
             // This picks six different indices from 0 to 10 by re-rolling duplicates, so blocks
             // must hold at least 11 entries.
             for (i = 0; i < 6; i++)
             {
-                arr[i] = UnityEngine.Random.Range(0, 11);
+                picks[i] = UnityEngine.Random.Range(0, 11);
                 for (j = 0; j < i; j++)
                 {
-                    if (arr[j] == arr[i])
+                    if (picks[j] == picks[i])
                     {
                         // Decrementing i redoes this slot until it holds a value not already
                         // chosen.
@@ -138,7 +138,7 @@ public class CPandaState : MonoBehaviour
 
     IEnumerator BlockOne()
     {
-        blocks[arr[0]].SetActive(true);
+        blocks[picks[0]].SetActive(true);
         yield return new WaitForSeconds(0.1f);
 
         // Each step starts the next only while blockCount allows, which caps the chain at six
@@ -149,7 +149,7 @@ public class CPandaState : MonoBehaviour
 
     IEnumerator BlockTwo()
     {
-        blocks[arr[1]].SetActive(true);
+        blocks[picks[1]].SetActive(true);
         yield return new WaitForSeconds(0.1f);
 
         if (blockCount >= 3)
@@ -158,7 +158,7 @@ public class CPandaState : MonoBehaviour
 
     IEnumerator BlockThree()
     {
-        blocks[arr[2]].SetActive(true);
+        blocks[picks[2]].SetActive(true);
         yield return new WaitForSeconds(0.1f);
 
         if (blockCount >= 4)
@@ -167,7 +167,7 @@ public class CPandaState : MonoBehaviour
 
     IEnumerator BlockFour()
     {
-        blocks[arr[3]].SetActive(true);
+        blocks[picks[3]].SetActive(true);
         yield return new WaitForSeconds(0.1f);
 
         if (blockCount >= 5)
@@ -176,7 +176,7 @@ public class CPandaState : MonoBehaviour
 
     IEnumerator BlockFive()
     {
-        blocks[arr[4]].SetActive(true);
+        blocks[picks[4]].SetActive(true);
         yield return new WaitForSeconds(0.1f);
 
         if (blockCount >= 6)
@@ -185,7 +185,7 @@ public class CPandaState : MonoBehaviour
 
     IEnumerator BlockSix()
     {
-        blocks[arr[5]].SetActive(true);
+        blocks[picks[5]].SetActive(true);
         yield return new WaitForSeconds(0.1f);
     }
 }

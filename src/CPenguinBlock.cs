@@ -18,8 +18,8 @@ public class CPenguinBlock : MonoBehaviour
             case "PENGUIN":
                 // The float overload includes both ends, so the block is pushed left by 0.5 to 2.3
                 // units over 0.3 seconds.
-                float check = Random.Range(0.5f, 2.3f);
-                _transform.DOMoveX(transform.position.x - check, 0.3f);
+                float push = Random.Range(0.5f, 2.3f);
+                _transform.DOMoveX(transform.position.x - push, 0.3f);
                 break;
         }
     }

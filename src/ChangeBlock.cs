@@ -2804,24 +2804,24 @@ public class ChangeBlock : MonoBehaviour
     public void CristalChange()
     {
         //  만들기전 화이트블럭 갯수 가져옴
-        int _wBlock = ObscuredPrefs.GetInt("WHITECOUNT");
+        int _whiteBlock = ObscuredPrefs.GetInt("WHITECOUNT");
         //  만들기전 크리스탈블럭 갯수 가져옴
         int _cristalBlock = ObscuredPrefs.GetInt("CRISTALCOUNT");
         //  코인 갯수 가져옴
         long _coinBlock = ObscuredPrefs.GetLong("COINCOUNT");
 
         //  1번째 if문에서는 화이트블럭의 수와 코인의 수가 0이상이어야 통과된다.
-        if (_wBlock >= 100 && _coinBlock >= 10000)
+        if (_whiteBlock >= 100 && _coinBlock >= 10000)
         {
             //  화이트블럭 갯수 100개 빼기
-            _wBlock -= 100;
+            _whiteBlock -= 100;
             //  코인 갯수 10000개 빼기
             _coinBlock -= 10000;
             //  크리스탈블럭 갯수 1개 더하기
             _cristalBlock += 1;
 
             //  화이트블럭 갯수 저장
-            ObscuredPrefs.SetInt("WHITECOUNT", _wBlock);
+            ObscuredPrefs.SetInt("WHITECOUNT", _whiteBlock);
             //  크리스탈블럭 갯수 저장
             ObscuredPrefs.SetInt("CRISTALCOUNT", _cristalBlock);
             //  코인 갯수 저장
@@ -2833,7 +2833,7 @@ public class ChangeBlock : MonoBehaviour
             MoveBlock(UICristalMove, CristalCreatePos, UICristalMoveTrans);
 
             //  UI숫자 갱신
-            scoreUI.WhitePlus(_wBlock);
+            scoreUI.WhitePlus(_whiteBlock);
             scoreUI.CristalPlus(_cristalBlock);
             scoreUI.CoinPlus(_coinBlock);
         }

@@ -87,12 +87,12 @@ public class CloudManager : MonoBehaviour {
 		public static GameData FromString(string _s) 
 		{
 			GameData result = new GameData ("initializing from string");
-			String[] a = _s.Split (':');
+			String[] parts = _s.Split (':');
 
 			// StartsWith rather than equality means any first field beginning with "GDv1" is
 			// accepted. On a mismatch the placeholder instance is returned, and its Data reads
 			// "initializing from string", not a save record.
-			if (!a [0].StartsWith (HEADER)) {
+			if (!parts [0].StartsWith (HEADER)) {
 				Debug.LogError ("Failed to parse game data from: " + _s);
 				return result;
 			}
@@ -100,11 +100,11 @@ public class CloudManager : MonoBehaviour {
 			// Only the first three ':'-separated fields are read, so the stored data must itself
 			// contain no ':'; a colon inside a value would split the record, and whatever follows
 			// it would be parsed as the play time.
-			result.data = a [1];
+			result.data = parts [1];
 			// double.Parse throws if the time field is missing or not a number, and it uses the
 			// current culture, so the record is expected to be read back under the same number
 			// formatting it was written with.
-			double dTimeMillis = double.Parse (a [2]);
+			double dTimeMillis = double.Parse (parts [2]);
 			// A negative stored time is clamped to zero, so a bad value cannot make
 			// TotalPlayingTime shrink below the time spent since loading.
 			result.playingTime = TimeSpan.FromMilliseconds (dTimeMillis > 0 ? dTimeMillis : 0);
@@ -373,24 +373,24 @@ public class CloudManager : MonoBehaviour {
     /// </summary>
     void ValueCut(string s)
     {
-        string[] b = s.Split('@');
-        for (int i=0;i<b.Length;i++)
+        string[] entries = s.Split('@');
+        for (int i=0;i<entries.Length;i++)
         {
-            string[] a = b[i].Split('#');
-            switch (a[0])
+            string[] parts = entries[i].Split('#');
+            switch (parts[0])
             {
                 case "LONG":
-                    ObscuredPrefs.SetLong(a[1], long.Parse(a[2]));
+                    ObscuredPrefs.SetLong(parts[1], long.Parse(parts[2]));
                     break;
 
                 case "INT":
-                    ObscuredPrefs.SetInt(a[1], int.Parse(a[2]));
+                    ObscuredPrefs.SetInt(parts[1], int.Parse(parts[2]));
                     break;
                 case "FLOAT":
-                    ObscuredPrefs.SetFloat(a[1], float.Parse(a[2]));
+                    ObscuredPrefs.SetFloat(parts[1], float.Parse(parts[2]));
                     break;
                 case "BOOL":
-                    ObscuredPrefs.SetBool(a[1], Boolean.Parse(a[2]));
+                    ObscuredPrefs.SetBool(parts[1], Boolean.Parse(parts[2]));
                     break;
             }
             // The save call sits inside the loop, so it runs once per entry rather than once after

@@ -250,7 +250,7 @@ namespace Game.Tests
             OpenWithAnimals(8, 3, 1000000);
             Run("click UIButton.PandaLevelUp");
             // Level 10 after three evolutions: 9.1 - 1.5 - 1 s between batches, 2 + 3 + 1 blocks a batch.
-            Near(6.6, "CPandaState.colltime");
+            Near(6.6, "CPandaState.cooltime");
             Is(6, "CPandaState.blockCount");
             // The first batch, timed at level 9 (7.7 s), drops the new count.
             Assert.Equal(6, Delivered(((CPandaState)Shell.Find("CPandaState")).blocks, 8.5f).Count);
