@@ -229,12 +229,12 @@ public class CGetBlock : MonoBehaviour
 	/// times both multipliers. With isBlock_X2 = 2 and double_block = 2, a big block adds 5 × 2 × 2
 	/// = 20.
 	/// </summary>
-	private void GetPinkGrayBlock(System.String _ObscuredPrefs, Collider2D colli)
+	private void GetPinkGrayBlock(string key, Collider2D colli)
 	{
 		int count = 0;
 
 		if (colli.CompareTag ("PINK")) {
-			count = ObscuredPrefs.GetInt (_ObscuredPrefs, 0);
+			count = ObscuredPrefs.GetInt (key, 0);
 			// Block size is read from localScale.x. At 0.9 or above the block counts as big and
 			// plays the five-object fly-in.
 			if (colli.transform.localScale.x >= 0.9f) {
@@ -261,12 +261,12 @@ public class CGetBlock : MonoBehaviour
 
 			// Saves before the UI update so the stored total and the shown total are always the
 			// same value.
-			ObscuredPrefs.SetInt(_ObscuredPrefs, count);
+			ObscuredPrefs.SetInt(key, count);
 			ObscuredPrefs.Save();
 			scoreUI.PinkBlockPlus (count);
 		}
 		if (colli.CompareTag ("GRAY")) {
-			count = ObscuredPrefs.GetInt (_ObscuredPrefs, 0);
+			count = ObscuredPrefs.GetInt (key, 0);
 			if (colli.transform.localScale.x >= 0.9f) {
 				StartCoroutine(BigGrayBlockCreate ());
 				count = count + 5 * CloudScript.isBlock_X2 * UAH.double_block;
@@ -287,13 +287,13 @@ public class CGetBlock : MonoBehaviour
 				count = count + 1 * CloudScript.isBlock_X2 * UAH.double_block;
 			}	
 
-			ObscuredPrefs.SetInt(_ObscuredPrefs, count);
+			ObscuredPrefs.SetInt(key, count);
 			ObscuredPrefs.Save();
 			scoreUI.GrayBlockPlus (count);
 		}
 
 		if (colli.CompareTag ("GRAYBROWN")) {
-			count = ObscuredPrefs.GetInt (_ObscuredPrefs, 0);
+			count = ObscuredPrefs.GetInt (key, 0);
 			// GRAYBROWN blocks use 1.1 as the big/small threshold, not 0.9.
 			if (colli.transform.localScale.x >= 1.1f) {
 				StartCoroutine(BigGrayBrownBlockCreate ());
@@ -327,7 +327,7 @@ public class CGetBlock : MonoBehaviour
 				count = count + 1 * CloudScript.isBlock_X2 * UAH.double_block;
 			}	
 
-			ObscuredPrefs.SetInt(_ObscuredPrefs, count);
+			ObscuredPrefs.SetInt(key, count);
 			ObscuredPrefs.Save();
 			scoreUI.GrayBrownPlus (count);
 		}
@@ -341,15 +341,15 @@ public class CGetBlock : MonoBehaviour
 	/// A crystal always adds exactly 1. The double-block multipliers that apply to the other
 	/// handlers are not used here.
 	/// </summary>
-	private void GetCristalBlock(System.String _ObscuredPrefs, Collider2D colli)
+	private void GetCristalBlock(string key, Collider2D colli)
 	{
 		int count = 0;
 
 		// The count is saved before the tag check, so it is stored even when the caller's tag is
 		// not CRISTAL.
-		count = ObscuredPrefs.GetInt (_ObscuredPrefs, 0);
+		count = ObscuredPrefs.GetInt (key, 0);
 		count = count + 1;
-		ObscuredPrefs.SetInt(_ObscuredPrefs, count);
+		ObscuredPrefs.SetInt(key, count);
 		ObscuredPrefs.Save();
 
 
@@ -374,13 +374,13 @@ public class CGetBlock : MonoBehaviour
 	/// Handles every single-colour block besides pink and gray. The count is multiplied and saved
 	/// first, and only the tag-matching branch below plays the animation and updates its UI total.
 	/// </summary>
-	private void GetOtherBlock(System.String _ObscuredPrefs, Collider2D colli)
+	private void GetOtherBlock(string key, Collider2D colli)
 	{
 		int count = 0;
 
-		count = ObscuredPrefs.GetInt (_ObscuredPrefs, 0);
+		count = ObscuredPrefs.GetInt (key, 0);
 		count = count + 1 * CloudScript.isBlock_X2 * UAH.double_block;
-		ObscuredPrefs.SetInt (_ObscuredPrefs, count);
+		ObscuredPrefs.SetInt (key, count);
 		ObscuredPrefs.Save ();
 		if (colli.CompareTag ("RED")) {
 			// Each colour here has five slots (0 to 4). If all five are busy, the count still
@@ -583,7 +583,7 @@ public class CGetBlock : MonoBehaviour
 	/// Each coin pays the gold for the current level plus the gold for the evolution level. Owning
 	/// the legend block doubles that: gold 10 and evolveGold 5 give (10 + 5) × 2 = 30.
 	/// </summary>
-	private void GetCoinBlock(System.String _ObscuredPrefs, Collider2D colli)
+	private void GetCoinBlock(string key, Collider2D colli)
 	{
 		int legend_count = ObscuredPrefs.GetInt("LEGENDBLOCKGIRAFFE", 0);
 		// legend_block_count is a field and only ever goes from 1 up to 2, so after the flag is
@@ -593,11 +593,11 @@ public class CGetBlock : MonoBehaviour
 		}
 
 		long count = 0;
-		count = ObscuredPrefs.GetLong (_ObscuredPrefs);
+		count = ObscuredPrefs.GetLong (key);
 		// The sum is taken in int and widened to long only before the multiply, so the saved total
 		// can pass int range even though each gain is an int.
 		count = count + (long)(Giraffe.gold[Giraffe.level] + Giraffe.evolveGold[Giraffe.evolveLevel])*legend_block_count;
-		ObscuredPrefs.SetLong (_ObscuredPrefs, count);
+		ObscuredPrefs.SetLong (key, count);
 		ObscuredPrefs.Save ();
 
 		if (colli.CompareTag ("COIN")) {

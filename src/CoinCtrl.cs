@@ -78,8 +78,7 @@ public class CoinCtrl : MonoBehaviour {
 	IEnumerator FadeCoin() {
 		yield return new WaitForSeconds(0.5f);
 		ObscuredLong coin = ObscuredPrefs.GetLong("COINCOUNT");
-		long imsi_rand_coin = CloudScript.coin_rand;
-		coin += imsi_rand_coin;
+		coin += CloudScript.coin_rand;
 		ui_score.CoinPlus(coin);
 		// The total is saved right after the UI update; the coin is destroyed 0.9 s after arrival.
 		ObscuredPrefs.SetLong("COINCOUNT", coin);
