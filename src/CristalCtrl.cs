@@ -15,9 +15,9 @@ public class CristalCtrl : MonoBehaviour
 
 
     Transform _transform;           
-    SpriteRenderer coin_image;
+    SpriteRenderer cristal_image;
 
-    ObscuredFloat coin_time = 0f;
+    ObscuredFloat cristal_time = 0f;
     ObscuredBool isClick = false;
 
     void Awake()
@@ -28,17 +28,17 @@ public class CristalCtrl : MonoBehaviour
         sound_manager = GameObject.Find("SoundManager").GetComponent<SoundManager>();
         cristalPosition = GameObject.FindWithTag("UICRISTAL").GetComponent<Transform>();
         ui_score = GameObject.Find("GameManager").GetComponent<UIScore>();
-        coin_image = GetComponent<SpriteRenderer>();
+        cristal_image = GetComponent<SpriteRenderer>();
     }
 
-    IEnumerator BlockCoinScaleUp()
+    IEnumerator BlockCristalScaleUp()
     {
         yield return new WaitForSeconds(0.5f);
-        coin_image.enabled = false;
+        cristal_image.enabled = false;
         cristalPosition.DOScale(1.5f, 0.2f);
-        StartCoroutine(BlockCoinScaleDown());
+        StartCoroutine(BlockCristalScaleDown());
     }
-    IEnumerator BlockCoinScaleDown()
+    IEnumerator BlockCristalScaleDown()
     {
         yield return new WaitForSeconds(0.2f);
         cristalPosition.DOScale(1f, 0.2f); //원위치
@@ -52,39 +52,39 @@ public class CristalCtrl : MonoBehaviour
     }
     void Update()
     {
-        coin_time += Time.deltaTime;
+        cristal_time += Time.deltaTime;
 
         // The 6.0–6.1 window means a frame gap longer than 0.1s across the six-second mark skips
         // the automatic move, and the crystal then waits for a tap.
-        if (isClick == false && coin_time >= 6f && coin_time <= 6.1f)
+        if (isClick == false && cristal_time >= 6f && cristal_time <= 6.1f)
         {
             isClick = true;
-            CoinMove();
+            CristalMove();
         }
     }
     public void OnCristalDown()
     {
         if (isClick == false)
         {
-            CoinMove();
+            CristalMove();
         }
     }
     /// <summary>
     /// The whole pickup runs on one schedule: the 0.5s move, the fade at 0.5s, then the counter
     /// scale-up and scale-down, with destroy at about 0.9s.
     /// </summary>
-    void CoinMove()
+    void CristalMove()
     {
-        coin_image.sortingOrder = 1;
+        cristal_image.sortingOrder = 1;
         sound_manager.CoinSellClickSound();
         // Set before the tween so a second tap during the flight cannot start another move and
         // count twice.
         isClick = true;
         _transform.DOMove(cristalPosition.position, 0.5f, false);
-        StartCoroutine(FadeCoin());
-        StartCoroutine(BlockCoinScaleUp());
+        StartCoroutine(FadeCristal());
+        StartCoroutine(BlockCristalScaleUp());
     }
-    IEnumerator FadeCoin()
+    IEnumerator FadeCristal()
     {
         yield return new WaitForSeconds(0.5f);
         // Reads the saved total fresh each time, so crystals landing close together each add to

@@ -477,23 +477,23 @@ public class GameManager2 : MonoBehaviour
     /// </summary>
     public void Toy1Btn()
     {
-        ObscuredInt toy1 = ObscuredPrefs.GetInt("PINKCOUNT");
-        ObscuredInt toy2 = ObscuredPrefs.GetInt("GRAYCOUNT");
+        ObscuredInt block1 = ObscuredPrefs.GetInt("PINKCOUNT");
+        ObscuredInt block2 = ObscuredPrefs.GetInt("GRAYCOUNT");
 
-        if (toy1 >= 50 && toy2 >= 50)
+        if (block1 >= 50 && block2 >= 50)
         {
-            toy1 -= 50;
-            toy2 -= 50;
-            ObscuredPrefs.SetInt("PINKCOUNT", toy1);
-            ObscuredPrefs.SetInt("GRAYCOUNT", toy2);
+            block1 -= 50;
+            block2 -= 50;
+            ObscuredPrefs.SetInt("PINKCOUNT", block1);
+            ObscuredPrefs.SetInt("GRAYCOUNT", block2);
             // Pushes the reduced counts to the score display so it matches the stored values.
-            us.PinkBlockPlus(toy1);
-            us.GrayBlockPlus(toy2);
+            us.PinkBlockPlus(block1);
+            us.GrayBlockPlus(block2);
 
-            ObscuredInt toy3 = ObscuredPrefs.GetInt("TOY1", 0);
-            toy3 += 1;
-            toy1Text.text = "보유 : " + toy3;
-            ObscuredPrefs.SetInt("TOY1", toy3);
+            ObscuredInt toy = ObscuredPrefs.GetInt("TOY1", 0);
+            toy += 1;
+            toy1Text.text = "보유 : " + toy;
+            ObscuredPrefs.SetInt("TOY1", toy);
             ObscuredPrefs.Save();
         }
         else
@@ -512,22 +512,22 @@ public class GameManager2 : MonoBehaviour
     /// </summary>
     public void Toy2Btn()
     {
-        ObscuredInt toy1 = ObscuredPrefs.GetInt("NAVYCOUNT");
-        ObscuredInt toy2 = ObscuredPrefs.GetInt("REDCOUNT");
+        ObscuredInt block1 = ObscuredPrefs.GetInt("NAVYCOUNT");
+        ObscuredInt block2 = ObscuredPrefs.GetInt("REDCOUNT");
 
-        if (toy1 >= 50 && toy2 >= 50)
+        if (block1 >= 50 && block2 >= 50)
         {
-            toy1 -= 50;
-            toy2 -= 50;
-            ObscuredPrefs.SetInt("NAVYCOUNT", toy1);
-            ObscuredPrefs.SetInt("REDCOUNT", toy2);
-            us.NavyBlockPlus(toy1);
-            us.RedBlockPlus(toy2);
+            block1 -= 50;
+            block2 -= 50;
+            ObscuredPrefs.SetInt("NAVYCOUNT", block1);
+            ObscuredPrefs.SetInt("REDCOUNT", block2);
+            us.NavyBlockPlus(block1);
+            us.RedBlockPlus(block2);
 
-            ObscuredInt toy3 = ObscuredPrefs.GetInt("TOY2", 0);
-            toy3 += 1;
-            toy2Text.text = "보유 : " + toy3;
-            ObscuredPrefs.SetInt("TOY2", toy3);
+            ObscuredInt toy = ObscuredPrefs.GetInt("TOY2", 0);
+            toy += 1;
+            toy2Text.text = "보유 : " + toy;
+            ObscuredPrefs.SetInt("TOY2", toy);
             ObscuredPrefs.Save();
         }
         else
@@ -544,22 +544,22 @@ public class GameManager2 : MonoBehaviour
     /// </summary>
     public void Toy3Btn()
     {
-        ObscuredInt toy1 = ObscuredPrefs.GetInt("BROWNCOUNT");
-        ObscuredInt toy2 = ObscuredPrefs.GetInt("GREENCOUNT");
+        ObscuredInt block1 = ObscuredPrefs.GetInt("BROWNCOUNT");
+        ObscuredInt block2 = ObscuredPrefs.GetInt("GREENCOUNT");
 
-        if (toy1 >= 50 && toy2 >= 50)
+        if (block1 >= 50 && block2 >= 50)
         {
-            toy1 -= 50;
-            toy2 -= 50;
-            ObscuredPrefs.SetInt("BROWNCOUNT", toy1);
-            ObscuredPrefs.SetInt("GREENCOUNT", toy2);
-            us.BrownBlockPlus(toy1);
-            us.GreenBlockPlus(toy2);
+            block1 -= 50;
+            block2 -= 50;
+            ObscuredPrefs.SetInt("BROWNCOUNT", block1);
+            ObscuredPrefs.SetInt("GREENCOUNT", block2);
+            us.BrownBlockPlus(block1);
+            us.GreenBlockPlus(block2);
 
-            ObscuredInt toy3 = ObscuredPrefs.GetInt("TOY3", 0);
-            toy3 += 1;
-            toy3Text.text = "보유 : "+toy3;
-            ObscuredPrefs.SetInt("TOY3", toy3);
+            ObscuredInt toy = ObscuredPrefs.GetInt("TOY3", 0);
+            toy += 1;
+            toy3Text.text = "보유 : "+toy;
+            ObscuredPrefs.SetInt("TOY3", toy);
             ObscuredPrefs.Save();
         }
         else
@@ -576,22 +576,22 @@ public class GameManager2 : MonoBehaviour
     /// </summary>
     public void Toy4Btn()
     {
-        ObscuredInt toy1 = ObscuredPrefs.GetInt("YELLOWCOUNT");
-        ObscuredInt toy2 = ObscuredPrefs.GetInt("BLUECOUNT");
+        ObscuredInt block1 = ObscuredPrefs.GetInt("YELLOWCOUNT");
+        ObscuredInt block2 = ObscuredPrefs.GetInt("BLUECOUNT");
 
-        if (toy1 >= 50 && toy2 >= 50)
+        if (block1 >= 50 && block2 >= 50)
         {
-            toy1 -= 50;
-            toy2 -= 50;
-            ObscuredPrefs.SetInt("YELLOWCOUNT", toy1);
-            ObscuredPrefs.SetInt("BLUECOUNT", toy2);
-            us.YellowBlockPlus(toy1);
-            us.BlueBlockPlus(toy2);
+            block1 -= 50;
+            block2 -= 50;
+            ObscuredPrefs.SetInt("YELLOWCOUNT", block1);
+            ObscuredPrefs.SetInt("BLUECOUNT", block2);
+            us.YellowBlockPlus(block1);
+            us.BlueBlockPlus(block2);
 
-            ObscuredInt toy3 = ObscuredPrefs.GetInt("TOY4", 0);
-            toy3 += 1;
-            toy4Text.text = "보유 : " + toy3;
-            ObscuredPrefs.SetInt("TOY4", toy3);
+            ObscuredInt toy = ObscuredPrefs.GetInt("TOY4", 0);
+            toy += 1;
+            toy4Text.text = "보유 : " + toy;
+            ObscuredPrefs.SetInt("TOY4", toy);
             ObscuredPrefs.Save();
         }
         else
@@ -608,22 +608,22 @@ public class GameManager2 : MonoBehaviour
     /// </summary>
     public void Toy5Btn()
     {
-        ObscuredInt toy1 = ObscuredPrefs.GetInt("PURPLECOUNT");
-        ObscuredInt toy2 = ObscuredPrefs.GetInt("WHITECOUNT");
+        ObscuredInt block1 = ObscuredPrefs.GetInt("PURPLECOUNT");
+        ObscuredInt block2 = ObscuredPrefs.GetInt("WHITECOUNT");
 
-        if (toy1 >= 50 && toy2 >= 50)
+        if (block1 >= 50 && block2 >= 50)
         {
-            toy1 -= 50;
-            toy2 -= 50;
-            ObscuredPrefs.SetInt("PURPLECOUNT", toy1);
-            ObscuredPrefs.SetInt("WHITECOUNT", toy2);
-            us.PurplePlus(toy1);
-            us.WhitePlus(toy2);
+            block1 -= 50;
+            block2 -= 50;
+            ObscuredPrefs.SetInt("PURPLECOUNT", block1);
+            ObscuredPrefs.SetInt("WHITECOUNT", block2);
+            us.PurplePlus(block1);
+            us.WhitePlus(block2);
 
-            ObscuredInt toy3 = ObscuredPrefs.GetInt("TOY5", 0);
-            toy3 += 1;
-            toy5Text.text = "보유 : " + toy3;
-            ObscuredPrefs.SetInt("TOY5", toy3);
+            ObscuredInt toy = ObscuredPrefs.GetInt("TOY5", 0);
+            toy += 1;
+            toy5Text.text = "보유 : " + toy;
+            ObscuredPrefs.SetInt("TOY5", toy);
             ObscuredPrefs.Save();
         }
         else

@@ -83,107 +83,107 @@ public class LegendBlockManager : MonoBehaviour
     {
         // Each flag counts as unlocked only when it equals exactly 1. A missing key reads 0 and
         // leaves the block hidden.
-        ObscuredInt a = ObscuredPrefs.GetInt("LEGENDBLOCKPIG", 0);
-        if (a == 1)
+        ObscuredInt legend_block = ObscuredPrefs.GetInt("LEGENDBLOCKPIG", 0);
+        if (legend_block == 1)
         {
             LegendBlockPig.gameObject.SetActive(true);
         }
 
-        a = ObscuredPrefs.GetInt("LEGENDBLOCKRABBIT", 0);
-        if (a == 1)
+        legend_block = ObscuredPrefs.GetInt("LEGENDBLOCKRABBIT", 0);
+        if (legend_block == 1)
         {
             LegendBlockRabbit.gameObject.SetActive(true);
         }
-        a = ObscuredPrefs.GetInt("LEGENDBLOCKPENGUIN", 0);
-        if (a == 1)
+        legend_block = ObscuredPrefs.GetInt("LEGENDBLOCKPENGUIN", 0);
+        if (legend_block == 1)
         {
             LegendBlockPenguin.gameObject.SetActive(true);
         }
-        a = ObscuredPrefs.GetInt("LEGENDBLOCKBIRD", 0);
-        if (a == 1)
+        legend_block = ObscuredPrefs.GetInt("LEGENDBLOCKBIRD", 0);
+        if (legend_block == 1)
         {
             LegendBlockBird.gameObject.SetActive(true);
         }
-        a = ObscuredPrefs.GetInt("LEGENDBLOCKMONKEY", 0);
-        if (a == 1)
+        legend_block = ObscuredPrefs.GetInt("LEGENDBLOCKMONKEY", 0);
+        if (legend_block == 1)
         {
             LegendBlockMonkey.gameObject.SetActive(true);
         }
-        a = ObscuredPrefs.GetInt("LEGENDBLOCKSNAKE", 0);
-        if (a == 1)
+        legend_block = ObscuredPrefs.GetInt("LEGENDBLOCKSNAKE", 0);
+        if (legend_block == 1)
         {
             LegendBlockSnake.gameObject.SetActive(true);
         }
-        a = ObscuredPrefs.GetInt("LEGENDBLOCKGIRAFFE", 0);
-        if (a == 1)
+        legend_block = ObscuredPrefs.GetInt("LEGENDBLOCKGIRAFFE", 0);
+        if (legend_block == 1)
         {
             LegendBlockGiraffe.gameObject.SetActive(true);
         }
-        a = ObscuredPrefs.GetInt("LEGENDBLOCKHIPPO", 0);
-        if (a == 1)
+        legend_block = ObscuredPrefs.GetInt("LEGENDBLOCKHIPPO", 0);
+        if (legend_block == 1)
         {
             LegendBlockHippo.gameObject.SetActive(true);
         }
-        a = ObscuredPrefs.GetInt("LEGENDBLOCKELEPHANT", 0);
-        if (a == 1)
+        legend_block = ObscuredPrefs.GetInt("LEGENDBLOCKELEPHANT", 0);
+        if (legend_block == 1)
         {
             LegendBlockElephant.gameObject.SetActive(true);
         }
-        a = ObscuredPrefs.GetInt("LEGENDBLOCKPANDA", 0);
-        if (a == 1)
+        legend_block = ObscuredPrefs.GetInt("LEGENDBLOCKPANDA", 0);
+        if (legend_block == 1)
         {
             LegendBlockPanda.gameObject.SetActive(true);
         }
-        a = ObscuredPrefs.GetInt("LEGENDBLOCKCHEETHA", 0);
-        if (a == 1)
+        legend_block = ObscuredPrefs.GetInt("LEGENDBLOCKCHEETHA", 0);
+        if (legend_block == 1)
         {
             LegendBlockCheetha.gameObject.SetActive(true);
         }
-        a = ObscuredPrefs.GetInt("LEGENDBLOCKOCTOPUS", 0);
-        if (a == 1)
+        legend_block = ObscuredPrefs.GetInt("LEGENDBLOCKOCTOPUS", 0);
+        if (legend_block == 1)
         {
             LegendBlockOctopus.gameObject.SetActive(true);
         }
-        a = ObscuredPrefs.GetInt("LEGENDBLOCKDUCK", 0);
-        if (a == 1)
+        legend_block = ObscuredPrefs.GetInt("LEGENDBLOCKDUCK", 0);
+        if (legend_block == 1)
         {
             LegendBlockDuck.gameObject.SetActive(true);
         }
-        a = ObscuredPrefs.GetInt("LEGENDBLOCKMOUSE", 0);
-        if (a == 1)
+        legend_block = ObscuredPrefs.GetInt("LEGENDBLOCKMOUSE", 0);
+        if (legend_block == 1)
         {
             LegendBlockMouse.gameObject.SetActive(true);
         }
-        a = ObscuredPrefs.GetInt("LEGENDBLOCKFIREFLY", 0);
-        if (a == 1)
+        legend_block = ObscuredPrefs.GetInt("LEGENDBLOCKFIREFLY", 0);
+        if (legend_block == 1)
         {
             LegendBlockFirefly.gameObject.SetActive(true);
         }
-        a = ObscuredPrefs.GetInt("LEGENDBLOCKCOW", 0);
-        if (a == 1)
+        legend_block = ObscuredPrefs.GetInt("LEGENDBLOCKCOW", 0);
+        if (legend_block == 1)
         {
             LegendBlockCow.gameObject.SetActive(true);
         }
-        a = ObscuredPrefs.GetInt("LEGENDBLOCKCLOUD", 0);
-        if (a == 1)
+        legend_block = ObscuredPrefs.GetInt("LEGENDBLOCKCLOUD", 0);
+        if (legend_block == 1)
         {
             LegendBlockCloud.gameObject.SetActive(true);
         }
-        a = ObscuredPrefs.GetInt("LEGENDBLOCKTV", 0);
-        if (a == 1)
+        legend_block = ObscuredPrefs.GetInt("LEGENDBLOCKTV", 0);
+        if (legend_block == 1)
         {
             // The reward label changes only when TV is unlocked. Otherwise it keeps whatever text
             // the scene gave it.
             RewardCristal.text = 'X' + " 25";
             LegendBlockTV.gameObject.SetActive(true);
         }
-        a = ObscuredPrefs.GetInt("LEGENDBLOCKDOUBLE", 0);
-        if (a == 1)
+        legend_block = ObscuredPrefs.GetInt("LEGENDBLOCKDOUBLE", 0);
+        if (legend_block == 1)
         {
             LegendBlockDouble.gameObject.SetActive(true);
         }
-        a = ObscuredPrefs.GetInt("LEGENDBLOCKTIME", 0);
-        if (a == 1)
+        legend_block = ObscuredPrefs.GetInt("LEGENDBLOCKTIME", 0);
+        if (legend_block == 1)
         {
             LegendBlockTime.gameObject.SetActive(true);
             // SpeedUpdate is called right after each change so the player picks up the new
@@ -191,15 +191,15 @@ public class LegendBlockManager : MonoBehaviour
             tutorial_speed = 1.1f;
             PC.SpeedUpdate();
         }
-        a = ObscuredPrefs.GetInt("LEGENDBLOCKRAINBOW", 0);
-        if (a == 1)
+        legend_block = ObscuredPrefs.GetInt("LEGENDBLOCKRAINBOW", 0);
+        if (legend_block == 1)
         {
             LegendBlockRainbow.gameObject.SetActive(true);
             rainbow_speed = 1.25f;
             PC.SpeedUpdate();
         }
-        a = ObscuredPrefs.GetInt("LEGENDBLOCKCRISTAL", 0);
-        if (a == 1)
+        legend_block = ObscuredPrefs.GetInt("LEGENDBLOCKCRISTAL", 0);
+        if (legend_block == 1)
         {
             LegendBlockCristal.gameObject.SetActive(true);
         }
@@ -210,11 +210,11 @@ public class LegendBlockManager : MonoBehaviour
         {
             // ENDING records whether the ending has already played automatically. Once every
             // required block is unlocked, the button stays available whatever ENDING says.
-            ObscuredInt b = ObscuredPrefs.GetInt("ENDING", 0);
+            ObscuredInt ending = ObscuredPrefs.GetInt("ENDING", 0);
             EndingLock.gameObject.SetActive(false);
             EndingBtn.enabled = true;
 
-            if (b == 0)
+            if (ending == 0)
             {
                 // The flag is written and saved before the scene loads, so leaving the ending
                 // early still stops it from replaying on the next visit.

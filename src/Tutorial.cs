@@ -102,9 +102,9 @@ public class Tutorial : MonoBehaviour {
         // button.
         if (tutorial_count == 1)
         {
-            int rand = ObscuredPrefs.GetInt("PINKCOUNT", 0);
+            int pink = ObscuredPrefs.GetInt("PINKCOUNT", 0);
 
-            if (rand >= 1)
+            if (pink >= 1)
             {
                 TutorialNokBtn.gameObject.SetActive(false);
                 TutorialOkBtn.gameObject.SetActive(true);
@@ -113,9 +113,9 @@ public class Tutorial : MonoBehaviour {
 
         else if (tutorial_count == 2)
         {
-            int rand = ObscuredPrefs.GetInt("PIG", 0);
+            int pig = ObscuredPrefs.GetInt("PIG", 0);
 
-            if (rand == 1)
+            if (pig == 1)
             {
                 TutorialNokBtn.gameObject.SetActive(false);
                 TutorialOkBtn.gameObject.SetActive(true);
@@ -124,9 +124,9 @@ public class Tutorial : MonoBehaviour {
 
         else if (tutorial_count == 3)
         {
-            long coinPrice = ObscuredPrefs.GetLong("COINCOUNT", 0);
+            long coin = ObscuredPrefs.GetLong("COINCOUNT", 0);
 
-            if (coinPrice >= 400)
+            if (coin >= 400)
             {
                 TutorialNokBtn.gameObject.SetActive(false);
                 TutorialOkBtn.gameObject.SetActive(true);
@@ -136,9 +136,9 @@ public class Tutorial : MonoBehaviour {
 
         else if (tutorial_count == 4)
         {
-            int rand = ObscuredPrefs.GetInt("CART", 0);
+            int cart = ObscuredPrefs.GetInt("CART", 0);
 
-            if (rand >= 2)
+            if (cart >= 2)
             {
                 TutorialNokBtn.gameObject.SetActive(false);
                 TutorialOkBtn.gameObject.SetActive(true);
@@ -200,11 +200,11 @@ public class Tutorial : MonoBehaviour {
         TutorialNokBtn.gameObject.SetActive(true);
         TutorialOkBtn.gameObject.SetActive(false);
         MoveBlock(create_pos, UI_BlockMove_Trans);
-        int cristalPrice = ObscuredPrefs.GetInt("CRISTALCOUNT", 0);
-        cristalPrice += 5;
-        ObscuredPrefs.SetInt("CRISTALCOUNT", cristalPrice);
+        int cristal = ObscuredPrefs.GetInt("CRISTALCOUNT", 0);
+        cristal += 5;
+        ObscuredPrefs.SetInt("CRISTALCOUNT", cristal);
         ObscuredPrefs.Save();
-        scoreUI.CristalPlus(cristalPrice);
+        scoreUI.CristalPlus(cristal);
         // Refresh may destroy the popup and disable this component, but the code after it still
         // runs in this call.
         Refresh();
