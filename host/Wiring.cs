@@ -45,7 +45,7 @@ namespace Host
         {
             if (type.Assembly == Game)
                 return Engine.Objects.SelectMany(o => o.GetComponents()).FirstOrDefault(c => type.IsInstanceOfType(c)) ?? Blank(name, type);
-            var named = Engine.Objects.FirstOrDefault(o => o.name == name && (type == typeof(GameObject) || o.GetComponent<Component>() != null && Has(o, type)));
+            var named = Engine.Objects.FirstOrDefault(o => o.name == name && (type == typeof(GameObject) || Has(o, type)));
             if (named != null) return type == typeof(GameObject) ? named : (UnityEngine.Object)named.GetComponents().First(c => type.IsInstanceOfType(c));
             return Blank(name, type);
         }
